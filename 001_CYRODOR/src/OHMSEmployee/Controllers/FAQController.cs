@@ -1,0 +1,50 @@
+using OHMS.Domain.Extensions;
+using System;
+using OHMS.Employee.Interface;
+using CYRODOR.OHMS.Employee.Controllers;
+using System.Threading.Tasks;
+using System.Net.Http;
+using Microsoft.AspNetCore.Authorization;
+using OHMSEmployee.Models;
+using CYRODOR.OHMS.Domain.Entities;
+using Microsoft.AspNetCore.Mvc;
+
+namespace OHMSEmployee.Controllers
+{
+    [Authorize]
+    public class FAQController : BaseController
+    {
+        ApiMethods Api { get; }
+        public FAQController(ApiMethods api)
+        {
+            Api = api;
+        }
+
+        public async Task<ActionResult> Faq(string moduleid)
+        {
+            var model = new EmployeeFAQViewModel();
+            // The false argument is passed through to the leave type lookup unchanged.
+            model.Lleavetype = await Api.GetLeaveTypesAsync(false);
+            // ModuleId is not set from the moduleid argument, so a new model still holding 0 falls
+            // back to module 2.
+            if (model.ModuleId == 0)
+            {
+                model.ModuleId = 2;
+            }
+
+            return View(model);
+        }
+
+        public async Task<ActionResult> EmpSLFaq(string moduleid)
+        {
+
+            var selectedfields = "questionid,categoryname";
+            // With no module given, FAQs for "fmla" are fetched, returning only the question id
+            // and category name fields.
+            var model = await Api.GetFAQ(selectedfields, moduleid ?? "fmla");
+            model.Lleavetype = await Api.GetLeaveTypesAsync(false);
+            return PartialView("EmpSLFaq", model);
+        }
+
+    }
+}

@@ -1,0 +1,96 @@
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Logging;
+using CYRODOR.OHMS.Domain.Entities;
+using CYRODOR.OHMS.Domain.EntityModels;
+using OHMS.Employee.Interface;
+using Newtonsoft.Json;
+using OHMSEmployee.Models;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using X.PagedList;
+using Microsoft.AspNetCore.Authorization;
+using Serilog;
+using OHMSEmployee.Helpers;
+
+namespace OHMSEmployee.ViewComponents
+{
+    /// <summary>
+    /// View component that renders one page of the signed-in employee's leave requests into the
+    /// FMLA dashboard partial.
+    /// </summary>
+    public class EmpDashboardViewComponent : ViewComponent
+    {
+        public EmpDashboardViewComponent(IHttpClient client)
+        {
+            Client = client.GetEmployeeControllerClient();
+        }
+        public HttpClient Client { get; }
+
+        public async Task<IViewComponentResult> InvokeAsync(string sort, int? page)
+        {
+            ViewBag.UserName = User.Identity?.Name;
+            var CurrentPage = page ?? 1;
+            // An empty or missing sort falls back to newest leave id first, and the chosen sort is
+            // echoed to the view for header links.
+            sort = String.IsNullOrEmpty(sort) ? "leaveid_desc" : sort;
+            ViewBag.CurrentSort = sort;
+
+            var client = Client;
+
+            DashboardListViewModel model = new DashboardListViewModel();
+
+            // Call *asynchronously* and await the response.
+
+
+                var res =  await client.GetAsync("EmployeeLeaveRequest?page=" + CurrentPage + "&sort=" + Uri.EscapeDataString(sort) + "&ein=" + User.Identity?.Name);
+
+
+
+                // On any non-success status the view still gets an empty first page of size 10, so
+                // it never receives a null list or paging object.
+                if (res.IsSuccessStatusCode)
+                {
+                    var json = await res.Content.ReadAsStringAsync();
+
+                    var result = json;
+                    // Paging numbers come from the X-Pagination response header, not the JSON
+                    // body; the body holds only the current page's rows.
+                    var paginglist = HeaderParser.FindAndParsePagingInfo(res.Headers);
+
+                    var LRDashboard = JsonConvert.DeserializeObject<IEnumerable<LRDashboardDetails>>(result);
+
+                    // StaticPagedList wraps the already-paged rows with the server's totals, e.g.
+                    // page 2 of size 10 with 35 total gives 4 pages.
+                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(LRDashboard, paginglist.CurrentPage, paginglist.PageSize, paginglist.TotalCount);
+
+                    model.PagingInfo = paginglist;
+
+                    model.LeaveRequestList = _LRDashboard;
+
+                }
+                else
+                {
+
+                    var smeg = new List<LRDashboardDetails>();
+                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(smeg, 1, 10, 0);
+
+                    model.LeaveRequestList = _LRDashboard;
+                    model.PagingInfo = new PagingInfo(0, 1, 1, 10, "", "") { TotalPages = 1, CurrentPage = 1 };
+
+
+                }
+
+      
+
+
+            return View("~/Views/FMLA/_EmpDashboard.cshtml", model);
+
+        }
+
+
+    }
+
+}
