@@ -14,25 +14,17 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using CYRODOR.OHMS.Domain;
     using CYRODOR.OHMS.Domain.Entities;
-    using CYRODOR.OHMS.Domain.Query;
     using X.PagedList;
     using CYRODOR.OHMS.Domain;
     using CYRODOR.OHMS.Domain.DTO;
     using CYRODOR.OHMS.Domain.Entities;
-    using CYRODOR.OHMS.Domain.Query;
-    using CYRODOR.OHMS.Domain.Service;
-    using CYRODOR.OHMS.Domain.Shared;
     using CYRODOR.OHMS.Domain;
     using CYRODOR.OHMS.Domain.DTO;
     using CYRODOR.OHMS.Domain.Entities;
-    using CYRODOR.OHMS.Domain.Query;
     using X.PagedList;
-    using CYRODOR.OHMS.Domain.Shared;
     using CYRODOR.OHMS.Employee.Models;
-    using CYRODOR.OHMS.Employee.Models.Charts;
     using CYRODOR.OHMS.Employee;
     using CYRODOR.OHMS.Employee.Models;
-    using CYRODOR.OHMS.Employee.Models.Charts;
 #line 2 "E:\ProgramSource\OHMS\CYRODOR.OHMS.Employee\Views\_ViewImports.cshtml"
     using CYRODOR.OHMS.Domain;
 

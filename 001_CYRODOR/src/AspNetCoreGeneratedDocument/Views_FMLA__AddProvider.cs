@@ -15,7 +15,6 @@ namespace AspNetCoreGeneratedDocument
     #line hidden
     #nullable restore
     #line (1,2)-(39,1) 1 "Views/FMLA/_AddProvider.cshtml"
-using OHMSEmployee.Models.DashBoard;
 
 #line default
 #line hidden
@@ -41,7 +40,6 @@ using OHMSEmployee.Models;
 #nullable disable
 #nullable restore
 #line 5 "Views/_ViewImports.cshtml"
-using OHMSEmployee.Models.FMLA;
 
 #line default
 #line hidden

@@ -145,7 +145,7 @@ namespace CYRODOR.OHMS.Domain.Common
         /// <summary>
         /// Stays null unless the paging constructor is used.
         /// </summary>
-        public PageInfo PageInfo { get; private set; }
+        public Entities.PagingInfo PageInfo { get; private set; }
 
         public string ExceptionMessage { get; private set; }
         /// <summary>
@@ -172,7 +172,7 @@ namespace CYRODOR.OHMS.Domain.Common
             this.ExceptionMessage = msg;
         }
 
-        public RepositoryActionResult(T entity, RepositoryActionStatus status, PageInfo pageInfo)
+        public RepositoryActionResult(T entity, RepositoryActionStatus status, Entities.PagingInfo pageInfo)
             : this(entity, status)
         {
             this.PageInfo = pageInfo;

@@ -18,6 +18,9 @@ namespace CYRODOR.OHMS.Domain.DTO
         public int OHMS_DeptId { get; set; }
         public int ReasonId { get; set; }
         public int? RelationId { get; set; }
+        public string AssignedBy { get; set; }
+        public string AssignedTo { get; set; }
+        public DateTime? AssignDate { get; set; }
         [Column(TypeName = "date")]
         [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}")]
         public DateTime? Reason_ImpactDate { get; set; }

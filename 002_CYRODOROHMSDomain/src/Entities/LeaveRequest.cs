@@ -56,6 +56,9 @@ public class LeaveRequest
     public int? DurationDaysOrHours { get; set; }
     public int? ProviderId { get; set; }
     public int? TemporaryProviderId { get; set; }
+    public string? AssignBy { get; set; }
+    public string? AssignedTo { get; set; }
+    public DateTime? AssignDate { get; set; }
     [Column(TypeName = "date")]
     [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}")]
     public DateTime? ClosedDate { get; set; }

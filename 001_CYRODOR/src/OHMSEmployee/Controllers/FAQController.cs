@@ -1,4 +1,3 @@
-using OHMS.Domain.Extensions;
 using System;
 using OHMS.Employee.Interface;
 using CYRODOR.OHMS.Employee.Controllers;

@@ -17,7 +17,7 @@ using CYRODOR.OHMS.Domain.Entities;
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Employee;
 using CYRODOR.OHMS.Employee.Controllers;
-using CYRODOR.OHMS.Employee.Interface;
+using OHMS.Employee.Interface;
 using CYRODOR.OHMS.Employee.Models;
 using Newtonsoft.Json;
 using OHMSEmployee.Models;

@@ -1,6 +1,5 @@
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Domain.Entities;
-using CYRODOR.OHMS.Domain.EntityModels;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using X.PagedList;

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Mvc.Rendering;
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Domain.Entities;
-using CYRODOR.OHMS.Domain.EntityModels;
 using System.Collections.Generic;
 using System.Linq;
 using X.PagedList;

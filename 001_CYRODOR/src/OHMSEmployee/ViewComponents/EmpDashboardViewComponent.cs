@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using CYRODOR.OHMS.Domain.Entities;
-using CYRODOR.OHMS.Domain.EntityModels;
 using OHMS.Employee.Interface;
 using Newtonsoft.Json;
 using OHMSEmployee.Models;

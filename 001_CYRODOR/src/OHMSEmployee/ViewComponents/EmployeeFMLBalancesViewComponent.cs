@@ -8,7 +8,6 @@ using OHMS.Employee.Interface;
 using System.Net.Http;
 using Microsoft.Extensions.Configuration;
 using OHMSEmployee.Models;
-using CYRODOR.OHMS.Domain.EntityModels;
 using Newtonsoft.Json;
 using Serilog;
 using OHMSEmployee.Helpers;

@@ -1,11 +1,9 @@
-using ELWeb.Models;
 using System;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Mail;
 using System.Threading.Tasks;
 using AutoMapper;
-using ELWeb;
 using CYRODOR.OHMS.Domain.Entities;
 using OHMS.Employee.Interface;
 using Microsoft.AspNetCore.Authorization;

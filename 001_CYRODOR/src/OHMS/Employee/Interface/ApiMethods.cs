@@ -634,7 +634,7 @@ namespace OHMS.Employee.Interface
         /// There is also a space before "&amp;type". The return value is the service's own boolean
         /// on success and false on any failure status.
         /// </summary>
-        public async Task<bool> SendAbsenceEmailAsync(string module, int? status, int type, string ein, int absenceId, DateTime? start, DateTime? end, DateTime? previousend, int fmlid = 0, int workflowid = 0, bool partialDay = false)
+        public async Task<bool> SendAbsenceEmailAsync(string module, int? status, int type, string ein, int absenceId, DateTime? start = null, DateTime? end = null, DateTime? previousend = null, int fmlid = 0, int workflowid = 0, bool partialDay = false)
         {
             HttpResponseMessage res = await absenceemailClient.GetAsync("SendEmail?module=Employee?module=" + module + "&status=" + status + " &type=" + type + "&ein=" + ein + "&absenceId=" + absenceId + "&start=" + start + "&end=" + end + "&previousend=" + previousend + "&fmlid=" + fmlid + "&workflowid=" + workflowid + "&partialDay=" + partialDay);
             if (res.IsSuccessStatusCode)

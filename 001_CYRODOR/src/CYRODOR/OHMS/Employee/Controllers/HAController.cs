@@ -7,7 +7,6 @@ using CYRODOR.OHMS.Domain.Common;
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Domain.Entities;
 using CYRODOR.OHMS.Domain.Entities.SickLeave;
-using CYRODOR.OHMS.Employee.Managers;
 using CYRODOR.OHMS.Employee.Models;
 using Newtonsoft.Json.Linq;
 using OHMS.Employee.Controllers;

@@ -1,0 +1,11 @@
+namespace CYRODOR.OHMS.Domain.Entities
+{
+    /// <summary>
+    /// Medical facts of a family member's condition on an FMLA case.
+    /// </summary>
+    public class MedicalFactFamily
+    {
+        public int MedicalFactFamilyId { get; set; }
+        public int LeaveId { get; set; }
+    }
+}
