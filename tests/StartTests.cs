@@ -1,0 +1,49 @@
+using System.Net;
+using System.Net.Http.Headers;
+using CYRODOR.OHMS.Domain.Entities;
+using OHMSEmployee.Helpers;
+
+namespace CYRODOR.OHMS.Tests;
+
+public class StartTests : IClassFixture<PortalFixture>
+{
+    private readonly PortalFixture fixture;
+
+    public StartTests(PortalFixture fixture)
+    {
+        this.fixture = fixture;
+    }
+
+    [Fact]
+    public async Task AnonymousRequestEndsAtTheIdentityPortalWithAnAbsoluteReturnUrl()
+    {
+        var client = fixture.Anonymous();
+
+        var first = await client.GetAsync("/FMLA/Index");
+        Assert.Equal(HttpStatusCode.Redirect, first.StatusCode);
+        var second = await client.GetAsync(first.Headers.Location);
+
+        Assert.Equal(HttpStatusCode.Redirect, second.StatusCode);
+        Assert.Equal(fixture.BackendUrl + "Account/login?returnUrl=http://localhost/FMLA/Index", second.Headers.Location.ToString());
+    }
+
+    private static HttpResponseHeaders Headers(string pagination)
+    {
+        var headers = new HttpResponseMessage().Headers;
+        if (pagination != null)
+        {
+            headers.Add("X-Pagination", pagination);
+        }
+        return headers;
+    }
+
+    [Fact]
+    public void HeaderParserReadsThePagingHeaderRaisesZeroPagesToOneAndGivesNullWithoutIt()
+    {
+        var paging = HeaderParser.FindAndParsePagingInfo(Headers("{\"TotalCount\":12,\"PageSize\":5,\"CurrentPage\":2,\"TotalPages\":3,\"PreviousPageLink\":\"\",\"NextPageLink\":\"\"}"));
+        Assert.Equal((12, 5, 2, 3), (paging.TotalCount, paging.PageSize, paging.CurrentPage, paging.TotalPages));
+
+        Assert.Equal(1, HeaderParser.FindAndParsePagingInfo(Headers("{\"TotalCount\":0,\"PageSize\":5,\"CurrentPage\":1,\"TotalPages\":0}")).TotalPages);
+        Assert.Null(HeaderParser.FindAndParsePagingInfo(Headers(null)));
+    }
+}
