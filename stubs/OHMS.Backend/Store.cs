@@ -13,6 +13,8 @@ public class Store
     {
         this.folder = folder;
         Employees = Load<List<EmployeeDetail>>("employees.json");
+        Balances = Load<List<EmpLeaveBalanceDashboard>>("balances.json");
+        ApplicationGroups = Load<List<ApplicationGroup>>("applicationgroups.json");
     }
 
     /// <summary>
@@ -21,11 +23,24 @@ public class Store
     public List<EmployeeDetail> Employees { get; }
 
     /// <summary>
+    /// Each employee's leave balances in hours, by EmplID (the EIN).
+    /// </summary>
+    public List<EmpLeaveBalanceDashboard> Balances { get; }
+
+    /// <summary>
+    /// The applications (leave kinds) with their office's e-mail address; IsDisplayUI false marks
+    /// one that is removed from the screens.
+    /// </summary>
+    public List<ApplicationGroup> ApplicationGroups { get; }
+
+    /// <summary>
     /// Serialises the calls that change the store.
     /// </summary>
     public object Gate { get; } = new();
 
     public EmployeeDetail Employee(string ein) => Employees.FirstOrDefault(e => e.MDotEIN == ein);
+
+    public EmpLeaveBalanceDashboard Balance(string ein) => Balances.FirstOrDefault(b => b.EmplID == ein);
 
     public T Load<T>(string fileName)
     {
