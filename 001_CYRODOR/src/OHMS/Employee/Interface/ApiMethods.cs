@@ -199,7 +199,7 @@ namespace OHMS.Employee.Interface
 
             // The first page is requested with a page size of 200, so only the first 200 FAQ
             // entries matching the category can be returned.
-            HttpResponseMessage res = await employeeClient.GetAsync("employeefaq?sort=" + sort + "&page=" + 1 + "&pageSize=" + 200 + "&categoryname=" + category_name);
+            HttpResponseMessage res = await employeeClient.GetAsync("employeefaq?sort=" + sort + "&page=" + 1 + "&pageSize=" + 200 + "&categoryname=" + Uri.EscapeDataString(category_name));
             if (res.IsSuccessStatusCode)
             {
                 string stringResult = await res.Content.ReadAsStringAsync();

@@ -61,12 +61,11 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
             if (headShotBytes == null)
             {
-                // Falls back to a bundled placeholder when the database has no photo. It is served
-                // with a JPEG content type even though the file is a PNG.
-                var webRoot = host.ContentRootPath + "wwwroot/Images/Unavailable.png";
+                // Falls back to a bundled placeholder (a PNG) when the database has no photo.
+                var webRoot = Path.Combine(host.ContentRootPath, "wwwroot/Images/Unavailable.png");
                 var path = Path.Combine(webRoot);
                 var stream = System.IO.File.OpenRead(path);
-                return File(stream, "image/jpeg");
+                return File(stream, "image/png");
             }
 
             return File(headShotBytes, "image/jpeg");
