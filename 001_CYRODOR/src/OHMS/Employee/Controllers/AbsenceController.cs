@@ -433,7 +433,7 @@ namespace OHMS.Employee.Controllers
                         model.SickLeaveCaseMessage = "No case needed at this time. Please submit your absence";
                     }
 
-                    ViewBag.Msg = model.SickLeaveCaseMessage;
+                    ViewBag.Msg = ViewBag.Msg ?? model.SickLeaveCaseMessage;
 
                     //Enhancement: display the results on Success with request dates
                     model.ValidationResponseOnCreate = CustomDataFormat(response.ValidateLeaveResponseTable.ToList(),

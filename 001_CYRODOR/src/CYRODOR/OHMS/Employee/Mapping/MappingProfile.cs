@@ -1,6 +1,8 @@
 using AutoMapper;
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Domain.Entities;
+using CYRODOR.OHMS.Domain.Entities.SickLeave;
+using CYRODOR.OHMS.Employee.Models;
 
 namespace CYRODOR.OHMS.Employee.Mapping
 {
@@ -27,6 +29,16 @@ namespace CYRODOR.OHMS.Employee.Mapping
                 ;
 
             CreateMap<EmployeeLeaveCaseNote, ViewEmployeeLeaveCaseNote>();
+
+            // Absences: the saved request fills the edit screens, the screens fill the save payload.
+            CreateMap<AbsenceRequest, PLRequestViewModel>();
+            CreateMap<AbsenceRequest, FMLRequestViewModel>();
+            CreateMap<AbsenceRequest, SLRequestViewModel>();
+            CreateMap<AbsenceRequest, HALRequestViewModel>();
+            CreateMap<PLRequestViewModel, AbsenceRequestDTO>();
+            CreateMap<FMLRequestViewModel, AbsenceRequestDTO>();
+            CreateMap<SLRequestViewModel, AbsenceRequestDTO>();
+            CreateMap<HALRequestViewModel, AbsenceRequestDTO>();
 
         }
     }
