@@ -48,17 +48,17 @@ namespace AspNetCoreGeneratedDocument
             // Each header link toggles its own column. If that column is the current ascending
             // sort, the link asks for "_DESC". Otherwise it asks for ascending. For example,
             // "leaveid" gives "leaveid_DESC", and "leaveid_DESC" or any other key gives "leaveid".
-            Write(Html.ActionLink("Case ID", "Index", new { sortOrder = ViewBag.CurrentSort == "leaveid" ? "leaveid_DESC" : "leaveid" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("Case ID", "EmpDashboard", new { sort = ViewBag.CurrentSort == "leaveid" ? "leaveid_DESC" : "leaveid" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th>\r\n                            ");
-            Write(Html.ActionLink("Date Submitted", "Index", new { sortOrder = ViewBag.CurrentSort == "SubmissionDate" ? "SubmissionDate_DESC" : "SubmissionDate" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("Date Submitted", "EmpDashboard", new { sort = ViewBag.CurrentSort == "SubmissionDate" ? "SubmissionDate_DESC" : "SubmissionDate" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th class=\"device-hide\">\r\n                            ");
-            Write(Html.ActionLink("Reason", "Index", new { sortOrder = ViewBag.CurrentSort == "ReasonName" ? "ReasonName_DESC" : "ReasonName" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("Reason", "EmpDashboard", new { sort = ViewBag.CurrentSort == "ReasonName" ? "ReasonName_DESC" : "ReasonName" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th class=\"device-hide\">\r\n                            ");
-            Write(Html.ActionLink("Start Date", "Index", new { sortOrder = ViewBag.CurrentSort == "Eligibility_StartDate" ? "Eligibility_StartDate_DESC" : "Eligibility_StartDate" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("Start Date", "EmpDashboard", new { sort = ViewBag.CurrentSort == "Eligibility_StartDate" ? "Eligibility_StartDate_DESC" : "Eligibility_StartDate" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th class=\"device-hide\">\r\n                            ");
-            Write(Html.ActionLink("End Date", "Index", new { sortOrder = ViewBag.CurrentSort == "Eligibility_EndDate" ? "Eligibility_EndDate_DESC" : "Eligibility_EndDate" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("End Date", "EmpDashboard", new { sort = ViewBag.CurrentSort == "Eligibility_EndDate" ? "Eligibility_EndDate_DESC" : "Eligibility_EndDate" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th class=\"device-hide\">\r\n                            ");
-            Write(Html.ActionLink("Status", "Index", new { sortOrder = ViewBag.CurrentSort == "CaseStatus" ? "CaseStatus_DESC" : "CaseStatus" }, new { @class = "SortButton" }));
+            Write(Html.ActionLink("Status", "EmpDashboard", new { sort = ViewBag.CurrentSort == "CaseStatus" ? "CaseStatus_DESC" : "CaseStatus" }, new { @class = "SortButton" }));
             WriteLiteral("\r\n                        </th>\r\n                        <th>Documents</th>\r\n                        <th>Case History</th>\r\n                    </tr>\r\n\r\n\r\n");
             // An empty list leaves only the header row in the table.
             foreach (var item in Model.LeaveRequestList)
@@ -66,7 +66,7 @@ namespace AspNetCoreGeneratedDocument
                 WriteLiteral("                        <tr>\r\n                            <td>\r\n                            ");
                 // The data_modal_3 attribute is rendered as data-modal-3. The script binds that
                 // attribute so the link opens the details dialog instead of navigating.
-                Write(Html.ActionLink(item.LeaveId.ToString(), "EmployeeLeaveDetails", new { LeaveId = item.LeaveId, IncidentType = item.EmployeeName }, new { data_modal_3 = "", @class = "btn btn-default" }));
+                Write(Html.ActionLink(item.LeaveId.ToString(), "EmployeeLeaveDetails", new { id = item.LeaveId, applicantName = item.EmployeeName }, new { data_modal_3 = "", @class = "btn btn-default" }));
                 WriteLiteral("\r\n\r\n                            </td>\r\n                            <td>\r\n                                ");
                 Write(Html.DisplayFor(modelItem => item.SubmissionDate));
                 WriteLiteral("\r\n                            </td>\r\n                            <td class=\"device-hide\">\r\n                                ");
@@ -92,7 +92,7 @@ namespace AspNetCoreGeneratedDocument
                 WriteLiteral("\r\n\r\n                            </td>\r\n                            <td>\r\n                                ");
                 // The data_modal_4 attribute is rendered as data-modal-4, which the script binds
                 // to load this page into the history dialog.
-                Write(Html.ActionLink("History","EmployeeLeaveCaseHistory", new { LeaveId = item.LeaveId}, new { data_modal_4 = "", @class = "btn btn-default" }));
+                Write(Html.ActionLink("History","EmployeeLeaveCaseHistory", new { id = item.LeaveId}, new { data_modal_4 = "", @class = "btn btn-default" }));
                 WriteLiteral("\r\n                            </td>\r\n                        </tr>\r\n");
             }
             WriteLiteral("\r\n\r\n                </table>\r\n            </div>\r\n        </div>\r\n\r\n");
