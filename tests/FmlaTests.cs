@@ -50,6 +50,26 @@ public class FmlaTests : IClassFixture<PortalFixture>
 
     private static string Day(int days) => DateTime.Today.AddDays(days).ToString("MM/dd/yyyy");
 
+    /// <summary>
+    /// Posts the Create form: reason 3 with provider 3, a block of time from start to end, authorized and signed
+    /// today; changes replace fields, a null change drops one.
+    /// </summary>
+    private static async Task<HttpResponseMessage> CreateAsync(HttpClient client, int start, int end, params (string Name, string Value)[] changes)
+    {
+        var form = new Dictionary<string, string>
+        {
+            ["__RequestVerificationToken"] = await PortalFixture.AntiForgeryTokenAsync(client, "/FMLA/Create"),
+            ["Lr.ReasonId"] = "3", ["LeaveRequestTypeId"] = "1", ["Eligibility_StartDate"] = Day(start), ["Eligibility_EndDate"] = Day(end),
+            ["ProviderLst"] = "3", ["ProviderDetailsLst[0].ProviderId"] = "3", ["ProviderDetailsLst[0].FirstName"] = "Carlos",
+            ["Authorization"] = "true", ["Signature"] = "Maria Lopez", ["DateSigned"] = Day(0), ["Ed.DeptNo"] = "410"
+        };
+        foreach (var (name, value) in changes)
+        {
+            if (value == null) { form.Remove(name); } else { form[name] = value; }
+        }
+        return await client.PostAsync("/FMLA/Create", new FormUrlEncodedContent(form));
+    }
+
     [Fact]
     public async Task DashboardShowsBalancesAndAPagedCaseListWhoseHeadersSortThroughEmpDashboard()
     {
@@ -122,5 +142,106 @@ public class FmlaTests : IClassFixture<PortalFixture>
         Assert.Contains("11/30/2026 REG 144.0", hours);
         Assert.Contains("Total 1802.5 hours", hours);
         Assert.DoesNotContain("11/29/2025", hours);
+    }
+
+    [Fact]
+    public async Task ProvidersAreSearchedPagedSelectedAndAdded()
+    {
+        var client = await SignInAsync("100001");
+
+        var modal = await client.GetStringAsync("/FMLA/AddProvider");
+        Assert.Contains("id=\"FilterProvider\"", modal);
+        Assert.DoesNotContain("readonly", modal);
+        Assert.Contains("Page 1 of 2", Text(modal));
+        Assert.Contains("Hannah Iverson", await PageAsync(client, "/FMLA/ProviderList?page=2"));
+        var byState = await PageAsync(client, "/FMLA/ProviderList?sort=State&search=in&page=1");
+        Assert.Contains("Hannah Iverson", byState);
+        Assert.DoesNotContain("Alan Brooks", byState);
+
+        var token = await PortalFixture.AntiForgeryTokenAsync(client, "/FMLA/AddProvider");
+        var selected = await client.PostAsync("/FMLA/AddProvider", new FormUrlEncodedContent(new Dictionary<string, string> { ["__RequestVerificationToken"] = token, ["hdnStrings"] = "3" }));
+        Assert.Equal("{\"test\":true,\"data\":\"/FMLA/ProviderDetails?PopUpLst=3\"}", await selected.Content.ReadAsStringAsync());
+        var details = await client.GetStringAsync("/FMLA/ProviderDetails?PopUpLst=3");
+        Assert.Contains("<input type=\"hidden\" name=\"ProviderLst\" value=\"3\" />", details);
+        Assert.Contains("Carlos Diaz", Text(details));
+
+        var invalid = await client.PostAsync("/FMLA/AddProvider", new FormUrlEncodedContent(new Dictionary<string, string> { ["__RequestVerificationToken"] = token, ["ProviderDetails.FirstName"] = "Nora" }));
+        Assert.Contains("Please enter Provider Last Name", Text(await invalid.Content.ReadAsStringAsync()));
+        var added = await client.PostAsync("/FMLA/AddProvider", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["__RequestVerificationToken"] = token, ["ProviderDetails.FirstName"] = "Nora", ["ProviderDetails.LastName"] = "Quinn",
+            ["ProviderDetails.PhoneNo"] = "(217) 555-0300", ["ProviderDetails.Address"] = "4 Pine Street", ["ProviderDetails.City"] = "Springfield",
+            ["ProviderDetails.State"] = "IL", ["ProviderDetails.Zip"] = "62702"
+        }));
+        var url = Regex.Match(await added.Content.ReadAsStringAsync(), "\"data\":\"([^\"]+)\"").Groups[1].Value.Replace("\\u0026", "&");
+        Assert.Contains("<input type=\"hidden\" name=\"ProviderDetails.LastName\" value=\"Quinn\" />", await client.GetStringAsync(url));
+    }
+
+    [Fact]
+    public async Task CreateStoresTheCaseMailsTheEmployeeAndRefusesADuplicate()
+    {
+        var client = await SignInAsync("100001");
+
+        var created = await CreateAsync(client, 3, 40);
+        Assert.Equal("/FMLA", created.Headers.Location.ToString());
+        var index = await PageAsync(client, "/FMLA/Index");
+        Assert.Contains("Your case has been successfully submitted. Please note that we need to receive medical documentation", index);
+        Assert.Contains("Email sent to employee.", index);
+        var id = Regex.Match(index, @" (\d{4}) \d\d/\d\d/\d{4} Serious Health Condition of Employee " + Regex.Escape(Day(3))).Groups[1].Value;
+        Assert.Contains("Case submitted Maria Lopez", await PageAsync(client, $"/FMLA/EmployeeLeaveCaseHistory/{id}"));
+        Assert.Contains(Directory.GetFiles(fixture.OutboxFolder).Select(File.ReadAllText), m => m.StartsWith("To: maria.lopez@example.test"));
+
+        var duplicate = await CreateAsync(client, 3, 40);
+        Assert.Equal(HttpStatusCode.OK, duplicate.StatusCode);
+        Assert.Contains("a duplicate case is not permitted", Text(await duplicate.Content.ReadAsStringAsync()));
+    }
+
+    [Fact]
+    public async Task CreateWithANewProviderWarnsOfRegistrationAndNoMailWithoutAnAddress()
+    {
+        var client = await SignInAsync("100003");
+
+        var created = await CreateAsync(client, 5, 30, ("ProviderLst", null), ("ProviderDetailsLst[0].ProviderId", null), ("ProviderDetailsLst[0].FirstName", null),
+            ("ProviderDetails.FirstName", "Nora"), ("ProviderDetails.LastName", "Quinn"), ("ProviderDetails.PhoneNo", "(217) 555-0300"),
+            ("ProviderDetails.Address", "4 Pine Street"), ("ProviderDetails.City", "Springfield"), ("ProviderDetails.State", "IL"), ("ProviderDetails.Zip", "62702"));
+        Assert.Equal(HttpStatusCode.Redirect, created.StatusCode);
+        var index = await PageAsync(client, "/FMLA/Index");
+        Assert.Contains("the provider you selected needs to register with OHMS", index);
+        Assert.Contains("Email not available", index);
+    }
+
+    [Theory]
+    [InlineData("Please select Reason", "Lr.ReasonId=0")]
+    [InlineData("Please select Provider from the list or Add new Provider", "ProviderLst=", "ProviderDetailsLst[0].ProviderId=", "ProviderDetailsLst[0].FirstName=")]
+    [InlineData("Please check the Authorization checkbox", "Authorization=false")]
+    [InlineData("Date Signed must be Todays Date", "DateSigned=day-1")]
+    [InlineData("Please enter Date Signed", "DateSigned=")]
+    [InlineData("FMLA Start Date cannot be a past date", "Eligibility_StartDate=day-1")]
+    [InlineData("FMLA Start Date cannot be after 2 months from current date", "Eligibility_StartDate=day70", "Eligibility_EndDate=day90")]
+    [InlineData("FMLA End Date must be on/after FMLA Start Date", "Eligibility_EndDate=day2")]
+    [InlineData("FMLA duration cannot exceed 12 months", "Eligibility_EndDate=day400")]
+    [InlineData("Please select Reduced Work Schedule Start date within the requested FMLA duration", "Lr.ReducedWorkEstimateFromDate=day1")]
+    [InlineData("Dependent DOB cannot be a future date", "Lr.ReasonId=4", "DependentFirst_Name=Ruth", "DependentLast_Name=Carter", "Relationship=4", "Reason_ImpactDate=day5")]
+    [InlineData("Please select one option from Part III", "LeaveRequestTypeId=")]
+    public async Task CreateRefusesEachMistakeAndShowsIt(string message, params string[] changes)
+    {
+        var client = await SignInAsync("100002");
+
+        var response = await CreateAsync(client, 7, 30, changes.Select(c => c.Split('=')).Select(c =>
+            (c[0], c[1] == "" ? null : c[1].StartsWith("day") ? Day(int.Parse(c[1][3..])) : c[1])).ToArray());
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        Assert.Contains(message, Text(await response.Content.ReadAsStringAsync()));
+    }
+
+    [Fact]
+    public async Task CreateNeedsNoProviderForAPlacement()
+    {
+        var client = await SignInAsync("100002");
+
+        var response = await CreateAsync(client, 9, 50, ("Lr.ReasonId", "2"), ("ChildCareDt", Day(9)), ("ProviderLst", null), ("ProviderDetailsLst[0].ProviderId", null), ("ProviderDetailsLst[0].FirstName", null));
+
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        Assert.Contains("Placement for Adoption/Foster Care " + Day(9), await PageAsync(client, "/FMLA/Index"));
     }
 }

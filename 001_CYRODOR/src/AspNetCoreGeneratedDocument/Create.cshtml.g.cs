@@ -675,7 +675,7 @@ Write(Html.AntiForgeryToken());
             WriteLiteral("                        ");
 #nullable restore
 #line 527 "E:\ProgramSource\OHMS\CYRODOR.OHMS.Employee\Views\FMLA\Create.cshtml"
-                   Write(await Component.InvokeAsync("ProviderDetails", new { pvideragAcve = Model.ProviderLst, providerDetails = Model.ProviderDetails, providerLst = Model.ProviderDetailsLst }));
+                   Write(await Component.InvokeAsync("ProviderDetails", new { PopUpLst = Model.ProviderLst, providerDetails = Model.ProviderDetails, providers = Model.ProviderDetailsLst }));
 
 #line default
 #line hidden
@@ -755,7 +755,7 @@ Write(Html.AntiForgeryToken());
         });
     });
 
-    SelectedReason(document.forms[0].reasonid);
+    SelectedReason(document.forms.createform.reasonid);
 
     function SelectedReason(obj) {
 
@@ -854,7 +854,7 @@ Write(Html.AntiForgeryToken());
             WriteLiteral(@"       }
 
     });
-    CheckedLRTypeId(document.forms[0].LeaveRequestTypeId);
+    CheckedLRTypeId(document.forms.createform.LeaveRequestTypeId);
     function CheckedLRTypeId(typeidobj) {
         if ($(typeidobj).is(':checked')) {
             $('#divdates').show();
@@ -1038,7 +1038,7 @@ Write(Html.AntiForgeryToken());
             }
         });
     });
-    CheckedAuthorization(document.forms[0].Authorization);
+    CheckedAuthorization(document.forms.createform.Authorization);
     function CheckedAuthorization(authobj) {
         if ($(authobj).is(':checked')) {
             $('#divsignature').show();

@@ -134,7 +134,7 @@ Write(Html.TextBox("search", ViewBag.CurrentSearch as string, new {@class= "form
 WriteLiteral("\r\n            </div>\r\n\r\n            <div class=\"form-group col-md-2 \">\r\n                ");
 #nullable restore
 #line (48,17)-(48,123) 1 "Views/FMLA/_AddProvider.cshtml"
-Write(Html.ActionLink("Filter", "ProviderList", "FMLA", new { @class = "btn btn-default", @id = "FilterProvider" }));
+Write(Html.ActionLink("Filter", "ProviderList", "FMLA", null, new { @class = "btn btn-default", @id = "FilterProvider" }));
 
 #line default
 #line hidden
@@ -182,7 +182,7 @@ WriteLiteral("\r\n            <div id=\"providerlistv\">\r\n");
                 // must then be non-null, since its members are read directly.
                 if (Model.addprovider == null || Model.addprovider == "false")
                 {
-                    var result = await Component.InvokeAsync("ProviderList", new {  FilterBy = Model.ProviderSearch.FilterBy, FilterValue = Model.ProviderSearch.FilterValue, PagingInfo = Model.ProviderSearch.PagingInfo });
+                    var result = await Component.InvokeAsync("ProviderList", new {  sort = Model.ProviderSearch.FilterBy, search = Model.ProviderSearch.FilterValue, page = Model.ProviderSearch.PagingInfo?.CurrentPage });
                     Write(result);
                 }
 
@@ -239,7 +239,7 @@ WriteAttributeValue("", 4713, Model.addprovider=="true"?"display:block":"display
                 WriteLiteral(">\r\n\r\n            <div class=\"form-group col-lg-6 required\">\r\n                <label for=\"EmpName\">First Name</label>\r\n                ");
 #nullable restore
 #line (115,17)-(115,89) 1 "Views/FMLA/_AddProvider.cshtml"
-Write(Html.TextBoxFor(model => model.ProviderDetails.FirstName, new {@class= "form-control", @readonly= "false" }));
+Write(Html.TextBoxFor(model => model.ProviderDetails.FirstName, new {@class= "form-control" }));
 
 #line default
 #line hidden

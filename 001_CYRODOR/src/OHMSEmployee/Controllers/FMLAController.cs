@@ -527,7 +527,7 @@ namespace OHMSEmployee.Controllers
             string streamedString = form.hdnStrings;
             if (streamedString != null)
             {
-                url = Url.Action("ProviderDetails", "FMLA", new { streamedString = streamedString });
+                url = Url.Action("ProviderDetails", "FMLA", new { PopUpLst = streamedString });
             }
             if (streamedString == null && streamedString == null)
             {

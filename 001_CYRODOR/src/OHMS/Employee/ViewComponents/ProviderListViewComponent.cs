@@ -66,7 +66,7 @@ namespace OHMS.Employee.ViewComponents
                 pageSize = Convert.ToInt16(Configuration["ProviderDefaultPageSize"]);
             }
 
-            var res = await Client.GetAsync("providers?sort=" + Uri.EscapeDataString(sort) + "&search=" + Uri.EscapeDataString(search) + " &page=" + pageNumber.ToString() + "&pageSize=" + pageSize.ToString());
+            var res = await Client.GetAsync("providers?sort=" + Uri.EscapeDataString(sort) + "&search=" + Uri.EscapeDataString(search) + "&page=" + pageNumber.ToString() + "&pageSize=" + pageSize.ToString());
 
             if (res.IsSuccessStatusCode)
             {
