@@ -70,6 +70,19 @@ public class FmlaTests : IClassFixture<PortalFixture>
         return await client.PostAsync("/FMLA/Create", new FormUrlEncodedContent(form));
     }
 
+    private static async Task<string> UploadAsync(HttpClient client, int leaveId, string fileName, int size)
+    {
+        var content = new MultipartFormDataContent { { new StringContent(leaveId.ToString()), "LeaveId" } };
+        if (fileName != null)
+        {
+            var file = new ByteArrayContent(new byte[size]);
+            file.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
+            content.Add(file, "FileAttachments", fileName);
+        }
+        var response = await client.PostAsync("/FMLA/EditFMLA", content);
+        return Text(await response.Content.ReadAsStringAsync());
+    }
+
     [Fact]
     public async Task DashboardShowsBalancesAndAPagedCaseListWhoseHeadersSortThroughEmpDashboard()
     {
@@ -243,5 +256,46 @@ public class FmlaTests : IClassFixture<PortalFixture>
 
         Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
         Assert.Contains("Placement for Adoption/Foster Care " + Day(9), await PageAsync(client, "/FMLA/Index"));
+    }
+
+    [Fact]
+    public async Task DocumentsAreUploadedAndDownloadedAndAClosedCaseTakesNoMore()
+    {
+        var client = await SignInAsync("100002");
+
+        Assert.Contains("Files Uploaded Successfully. Documents File Uploaded By Uploaded On care-letter.pdf James Carter", await UploadAsync(client, 2002, "scan.pdf", 1000));
+        var list = await client.GetStringAsync("/FMLA/EditFMLA?LeaveId=2002&Status=Pending");
+        var link = Regex.Match(list, "href=\"(/FMLA/ViewFMLACaseAttachment/\\d+\\?leaveId=2002)\">scan.pdf").Groups[1].Value;
+        var download = await client.GetAsync(WebUtility.HtmlDecode(link));
+        Assert.Equal("application/pdf", download.Content.Headers.ContentType.MediaType);
+        Assert.Equal("scan.pdf", download.Content.Headers.ContentDisposition.FileName);
+        Assert.Equal(1000, (await download.Content.ReadAsByteArrayAsync()).Length);
+
+        var closed = await PageAsync(client, "/FMLA/EditFMLA?LeaveId=2001&Status=Closed%20EndDate");
+        Assert.Contains("This case is closed", closed);
+        Assert.DoesNotContain("Upload Documents", closed);
+    }
+
+    [Theory]
+    [InlineData("notes.txt", 10, "Only the below file types are allowed")]
+    [InlineData("big.pdf", 7048001, "7mb file size limit exceeded")]
+    [InlineData("large.jpg", 3000000, "File Upload Error: 2mb file size limit exceeded.")]
+    [InlineData(null, 0, "Please choose file to upload.")]
+    public async Task UploadsAreCheckedBeforeAndByTheBackEnd(string fileName, int size, string message)
+    {
+        var client = await SignInAsync("100001");
+
+        var page = await UploadAsync(client, 1006, fileName, size);
+
+        Assert.Contains(message, page);
+        Assert.DoesNotContain(fileName ?? message, page.Replace(message, ""));
+    }
+
+    [Fact]
+    public async Task IndexCreateShowsTheCaseRecordForm()
+    {
+        var client = await SignInAsync("100001");
+
+        Assert.Contains("FMLA Case Record JALLETEC-EIN Name Date of Birth", await PageAsync(client, "/FMLA/IndexCreate"));
     }
 }
