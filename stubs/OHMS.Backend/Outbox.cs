@@ -18,6 +18,4 @@ public class Outbox
         File.WriteAllText(path, $"To: {to}\nSubject: {subject}\n\n{body}\n");
         return path;
     }
-
-    public IEnumerable<string> Messages => Directory.Exists(folder) ? Directory.GetFiles(folder).Select(File.ReadAllText) : Enumerable.Empty<string>();
 }
