@@ -15,11 +15,6 @@ public class DashboardTests : IClassFixture<PortalFixture>
         this.fixture = fixture;
     }
 
-    private static FormUrlEncodedContent Form(params (string Key, string Value)[] fields)
-    {
-        return new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value)));
-    }
-
     [Fact]
     public async Task DashboardShowsTheBalancesThePhotoAndTheCalendarForm()
     {
@@ -36,7 +31,7 @@ public class DashboardTests : IClassFixture<PortalFixture>
     public async Task CalendarDrawsWholeMonthsColouredPerCodeOrSaysNoDataOrAsksForTheDates()
     {
         var client = await fixture.SignInAsync("100001");
-        var html = await (await client.PostAsync("/EmpDashboard/Index", Form(("StartDate", "11/01/2026"), ("EndDate", "12/10/2026")))).Content.ReadAsStringAsync();
+        var html = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", "11/01/2026"), ("EndDate", "12/10/2026")))).Content.ReadAsStringAsync();
         var months = Regex.Matches(html, "<table border=1.*?</table>", RegexOptions.Singleline).Select(m => m.Value).ToList();
         Assert.Equal(2, months.Count);
         Assert.Contains("November 2026", months[0]);
@@ -46,11 +41,11 @@ public class DashboardTests : IClassFixture<PortalFixture>
         Assert.Contains("<td>25</td>", months[0]);
         Assert.Contains("Workers' Comp.", html);
 
-        var none = await (await client.PostAsync("/EmpDashboard/Index", Form(("StartDate", "03/01/2026"), ("EndDate", "04/30/2026")))).Content.ReadAsStringAsync();
+        var none = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", "03/01/2026"), ("EndDate", "04/30/2026")))).Content.ReadAsStringAsync();
         Assert.Contains("No data found for the PRN/EIN & date range entered", none);
         Assert.DoesNotContain("<table border=1", none);
 
-        var empty = await (await client.PostAsync("/EmpDashboard/Index", Form(("StartDate", ""), ("EndDate", "")))).Content.ReadAsStringAsync();
+        var empty = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", ""), ("EndDate", "")))).Content.ReadAsStringAsync();
         Assert.Contains("From date cannot be empty and should be a valid date", empty);
         Assert.Contains("To date cannot be empty and should be a valid date", empty);
         Assert.Contains("<td>Sick Leave</td><td>96.0</td>", empty);
@@ -84,11 +79,11 @@ public class DashboardTests : IClassFixture<PortalFixture>
         Assert.Contains("06/17/2019", partial);
         Assert.Contains("value=\"2175550188\"", partial);
 
-        var updated = await client.PostAsync("/EmpDashboard/EmployeeDemographics", Form(("jalletecEIN", "100002"), ("phoneNumber", "(217) 555-0199")));
+        var updated = await client.PostAsync("/EmpDashboard/EmployeeDemographics", PortalFixture.Form(("jalletecEIN", "100002"), ("phoneNumber", "(217) 555-0199")));
         Assert.Contains("\"message\":\"Phone number has been updated successfully.\"", await updated.Content.ReadAsStringAsync());
         Assert.Contains("value=\"(217) 555-0199\"", await client.GetStringAsync("/EmpDashboard/EmployeeDemographics"));
 
-        var refused = await client.PostAsync("/EmpDashboard/EmployeeDemographics", Form(("jalletecEIN", "100002"), ("phoneNumber", "555-01")));
+        var refused = await client.PostAsync("/EmpDashboard/EmployeeDemographics", PortalFixture.Form(("jalletecEIN", "100002"), ("phoneNumber", "555-01")));
         Assert.Contains("\"success\":false", await refused.Content.ReadAsStringAsync());
         Assert.Contains("value=\"(217) 555-0199\"", await client.GetStringAsync("/EmpDashboard/EmployeeDemographics"));
     }
@@ -114,7 +109,7 @@ public class DashboardTests : IClassFixture<PortalFixture>
     public async Task PhonePatternAcceptsTenDigitsWithOptionalParenthesesAndSeparators(string phone)
     {
         var client = await fixture.SignInAsync("100003");
-        var answer = await client.PostAsync("/EmpDashboard/EmployeeDemographics", Form(("phoneNumber", phone)));
+        var answer = await client.PostAsync("/EmpDashboard/EmployeeDemographics", PortalFixture.Form(("phoneNumber", phone)));
         Assert.Contains("\"success\":true", await answer.Content.ReadAsStringAsync());
     }
 }

@@ -80,6 +80,14 @@ public class PortalFixture : IAsyncLifetime
     }
 
     /// <summary>
+    /// A url-encoded form of the fields, in their order.
+    /// </summary>
+    public static FormUrlEncodedContent Form(params (string Key, string Value)[] fields)
+    {
+        return new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value)));
+    }
+
+    /// <summary>
     /// The anti-forgery token of a form on the page, with the cookie it pairs with already on the
     /// client.
     /// </summary>
