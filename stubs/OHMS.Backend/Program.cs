@@ -92,16 +92,16 @@ public static class Api
     }
 
     /// <summary>
-    /// Orders rows by the comma-separated property names of sort, each with an optional _desc
-    /// suffix; names that the rows don't have are skipped.
+    /// Orders rows by the comma-separated property names of sort, each with an optional _desc or
+    /// " desc" suffix; names that the rows don't have are skipped.
     /// </summary>
     public static IEnumerable<T> Sort<T>(IEnumerable<T> rows, string sort)
     {
         IOrderedEnumerable<T> ordered = null;
         foreach (var part in (sort ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
         {
-            var descending = part.EndsWith("_desc", StringComparison.OrdinalIgnoreCase);
-            var name = descending ? part[..^5] : part;
+            var descending = part.EndsWith("_desc", StringComparison.OrdinalIgnoreCase) || part.EndsWith(" desc", StringComparison.OrdinalIgnoreCase);
+            var name = descending ? part[..^5].TrimEnd() : part;
             var property = typeof(T).GetProperty(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
             if (property == null)
             {

@@ -42,6 +42,8 @@ public class Store
 
     public EmpLeaveBalanceDashboard Balance(string ein) => Balances.FirstOrDefault(b => b.EmplID == ein);
 
+    public ApplicationGroup ApplicationGroup(int? id) => ApplicationGroups.FirstOrDefault(g => g.ApplicationGroupId == id);
+
     public T Load<T>(string fileName)
     {
         return JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(folder, fileName)), SeedOptions);

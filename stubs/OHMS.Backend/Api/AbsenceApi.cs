@@ -38,7 +38,7 @@ public static class AbsenceApi
             histories[i].AbsenceCaseHistoryId = i + 1;
         }
 
-        string GroupName(int id) => store.ApplicationGroups.FirstOrDefault(g => g.ApplicationGroupId == id)?.ApplicationGroupName ?? "";
+        string GroupName(int id) => store.ApplicationGroup(id)?.ApplicationGroupName ?? "";
         AbsenceCaseStatus Status(int id) => seed.Statuses.FirstOrDefault(s => s.AbsenceCaseStatusId == id) ?? new AbsenceCaseStatus { AbsenceCaseStatusId = id };
         IEnumerable<AbsWorkFlowAttachment> Attachments() => absences.Where(a => a.AbsWorkFlow != null).SelectMany(a => a.AbsWorkFlow.AbsWorkFlowAttachments);
         void History(AbsenceRequest a, string by)
@@ -63,7 +63,7 @@ public static class AbsenceApi
         // Leave type 0 lists every kind.
         absence.MapGet("AbsenceRequestsForEmpDashBoard", (HttpRequest request, HttpResponse response) =>
         {
-            string ein = Text(request, "EIN"), sort = Text(request, "sort").Replace(" desc", "_desc", StringComparison.OrdinalIgnoreCase);
+            string ein = Text(request, "EIN"), sort = Text(request, "sort");
             var type = Number(request, "leaveTypeId");
             lock (store.Gate)
             {
@@ -94,7 +94,7 @@ public static class AbsenceApi
                 var copy = JsonSerializer.Deserialize<AbsenceRequest>(JsonSerializer.Serialize(stored));
                 copy.AbsenceCaseStatuses = Status(copy.AbsenceCaseStatusId);
                 copy.AbsenceCaseStatusDesc = copy.AbsenceCaseStatuses.StatusDesc;
-                copy.LeaveType = store.ApplicationGroups.FirstOrDefault(g => g.ApplicationGroupId == copy.ApplicationGroupId);
+                copy.LeaveType = store.ApplicationGroup(copy.ApplicationGroupId);
                 copy.AbsenceCaseHistories = null;
                 foreach (var file in copy.AbsWorkFlow?.AbsWorkFlowAttachments ?? new List<AbsWorkFlowAttachment>())
                 {
@@ -261,7 +261,7 @@ public static class AbsenceApi
         {
             var kind = Number(request, "status") switch { 1 => "submitted", 2 => "changed", 3 => "cancelled", _ => "updated" };
             var employee = store.Employee(Text(request, "ein"));
-            var group = store.ApplicationGroups.FirstOrDefault(g => g.ApplicationGroupId == Number(request, "type"));
+            var group = store.ApplicationGroup(Number(request, "type"));
             if (string.IsNullOrEmpty(employee?.Email) || group == null)
             {
                 return false;

@@ -103,13 +103,13 @@ public static class FmlaApi
                 return Api.Page(response, Api.Sort(rows, sort), page ?? 1, pageSize ?? 5);
             }
         });
-        // The absences' FMLA cases: the employee's cases that aren't closed; sort "leaveid desc" is read as leaveid_desc.
+        // The absences' FMLA cases: the employee's cases that aren't closed.
         absence.MapGet("FMLAActiveLeaveRequest", (string ein, string sort) =>
         {
             lock (store.Gate)
             {
                 var rows = data.Cases.Where(c => c.EIN == ein && !Closed.Contains(c.ApplicationStatus)).Select(Row);
-                return Api.Sort(rows, (sort ?? "").Replace(" desc", "_desc", StringComparison.OrdinalIgnoreCase)).ToList();
+                return Api.Sort(rows, sort).ToList();
             }
         });
 

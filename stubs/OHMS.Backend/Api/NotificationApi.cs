@@ -29,7 +29,7 @@ public static class NotificationApi
 
         notification.MapPost("sendnotification", (Notification sent) =>
         {
-            var group = store.ApplicationGroups.FirstOrDefault(g => g.ApplicationGroupId == sent.ApplicationGroupId);
+            var group = store.ApplicationGroup(sent.ApplicationGroupId);
             if (group == null || string.IsNullOrEmpty(sent.Message))
             {
                 return Results.BadRequest("An application and a message are required.");
