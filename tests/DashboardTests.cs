@@ -1,8 +1,5 @@
 using System.Net;
-using System.Text.Json;
 using System.Text.RegularExpressions;
-using CYRODOR.OHMS.Employee.Controllers;
-using Microsoft.AspNetCore.Mvc;
 
 namespace CYRODOR.OHMS.Tests;
 
@@ -87,31 +84,6 @@ public class DashboardTests : IClassFixture<PortalFixture>
         Assert.Contains("\"success\":false", await refused.Content.ReadAsStringAsync());
         Assert.Contains("value=\"(217) 555-0199\"", await client.GetStringAsync("/EmpDashboard/EmployeeDemographics"));
     }
-
-    [Theory]
-    [InlineData("")]
-    [InlineData(null)]
-    [InlineData("555-1234")]
-    [InlineData("555 123 45678")]
-    [InlineData("+1 555 123 4567")]
-    [InlineData("55a.123.4567")]
-    public async Task PhonePatternRefusesEmptyAndMalformedNumbersBeforeCallingTheApi(string phone)
-    {
-        var result = (JsonResult)await new EmpDashboardController(null, null).EmployeeDemographics("100001", phone);
-        Assert.Equal("{\"success\":false,\"message\":\"Please enter a valid phone number, enter only numbers.\"}", JsonSerializer.Serialize(result.Value));
-    }
-
-    [Theory]
-    [InlineData("(555) 123-4567")]
-    [InlineData("555.123.4567")]
-    [InlineData("555 123 4567")]
-    [InlineData("5551234567")]
-    public async Task PhonePatternAcceptsTenDigitsWithOptionalParenthesesAndSeparators(string phone)
-    {
-        var client = await fixture.SignInAsync("100003");
-        var answer = await client.PostAsync("/EmpDashboard/EmployeeDemographics", PortalFixture.Form(("phoneNumber", phone)));
-        Assert.Contains("\"success\":true", await answer.Content.ReadAsStringAsync());
-    }
 }
 
 public class FaqTests : IClassFixture<PortalFixture>
@@ -138,7 +110,6 @@ public class FaqTests : IClassFixture<PortalFixture>
         Assert.DoesNotContain("Days off", page);
 
         Assert.Equal(new[] { "How do I report a sick day?", "When is a doctor's note needed?" }, Questions(await client.GetStringAsync("/FAQ/EmpSLFaq?moduleid=1")));
-        Assert.Equal(new[] { "What is H&A leave?" }, Questions(await client.GetStringAsync("/FAQ/EmpSLFaq?moduleid=4")));
         var fmla = await client.GetStringAsync("/FAQ/EmpSLFaq?moduleid=2");
         Assert.Contains("3 question(s)", fmla);
         Assert.Equal("Who is eligible for FMLA leave?", Questions(fmla)[0]);

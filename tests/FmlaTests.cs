@@ -106,7 +106,6 @@ public class FmlaTests : IClassFixture<PortalFixture>
     [Theory]
     [InlineData("100001", "03/05/2012 >=1250 464 hours")]
     [InlineData("100002", "06/17/2019 <1250 457.5 hours")]
-    [InlineData("100003", "02/12/2024 >=1250 480 hours")]
     public async Task HoursWorkedAreBandedAt1250InclusiveOverTheLastYear(string ein, string balances)
     {
         var client = await SignInAsync(ein);

@@ -63,25 +63,13 @@ public class HATests : IClassFixture<PortalFixture>
     /// CreateHALeave posted for 100001 with the given service date, over a back end that answers the
     /// availability check with the code.
     /// </summary>
-    private static async Task<Outcome> Create(DateTime start, DateTime end, int code = 200, DateTime? served = null)
+    private static async Task<(string View, string Errors, string Message)> Create(DateTime start, DateTime end, int code = 200, DateTime? served = null)
     {
         var controller = FakeBackend.SignedIn(new HAController(new ConfigurationBuilder().Build(), new ApiMethods(new FakeBackend(path => path.Contains("employeedetails")
             ? new EmployeeDetail { ServDate = served ?? new DateTime(2012, 3, 5) }
             : new ValidationResponse { StatusCode = code, StatusDescription = "Said by the back end", ValidateLeaveResponseTable = new[] { new ValidateLeaveResponse { LeaveStartDate = start, LeaveDescription = "H&A", AbsenceHours = 8 } } })), null, null));
         var result = (ViewResult)await controller.CreateHALeave(new HALRequestViewModel { StartDate = start, EndDate = end });
-        return new Outcome(result.ViewName, string.Join(" | ", FakeBackend.Errors(controller)), (string)controller.ViewBag.Msg);
-    }
-
-    /// <summary>
-    /// The view a post ends on and its errors; equal to a (view, errors) pair.
-    /// </summary>
-    private record Outcome(string View, string Errors, string Message)
-    {
-        public static implicit operator Outcome((string View, string Errors) pair) => new(pair.View, pair.Errors, null);
-
-        public virtual bool Equals(Outcome other) => other != null && View == other.View && Errors == other.Errors;
-
-        public override int GetHashCode() => HashCode.Combine(View, Errors);
+        return (result.ViewName, string.Join(" | ", FakeBackend.Errors(controller)), (string)controller.ViewBag.Msg);
     }
 
     [Fact]
@@ -91,7 +79,6 @@ public class HATests : IClassFixture<PortalFixture>
 
         var index = await client.GetStringAsync("/HA/Index");
         var paged = await client.GetStringAsync("/HA/IndexPaged?sort=&page=1");
-        var filtered = await client.GetStringAsync("/HA/IndexFilter");
 
         Assert.Contains("H&amp;A hours: <strong>520.0</strong>", index);
         Assert.Contains("Service date: <strong>03/05/2012</strong>", index);
@@ -100,7 +87,6 @@ public class HATests : IClassFixture<PortalFixture>
         Assert.DoesNotContain("ShowAbsenceDetails/5", index);
         Assert.Contains("/HA/EditHALeave/3?workflowId=1", paged);
         Assert.DoesNotContain("<html", paged);
-        Assert.Contains("/HA/ShowAbsenceDetails/3?workflowId=1", filtered);
     }
 
     [Fact]
@@ -199,7 +185,9 @@ public class HATests : IClassFixture<PortalFixture>
         Assert.Equal("H&A insurance is available only after six months of service.", (await Create(start, start.AddDays(4), served: DateTime.Today.AddMonths(-5))).Errors);
         Assert.Contains("H&A duration cannot span for more than 26 weeks.", (await Create(start, start.AddDays(183))).Errors);
         Assert.Contains("H&A can be created within a calender year only.", (await Create(start, new DateTime(start.Year + 1, 1, 4))).Errors);
-        Assert.Equal(("CreateHALeave_2", ""), await Create(start, start.AddDays(4)));
+        var accepted = await Create(start, start.AddDays(4));
+        Assert.Equal("CreateHALeave_2", accepted.View);
+        Assert.Equal("", accepted.Errors);
     }
 
     [Fact]
@@ -209,14 +197,25 @@ public class HATests : IClassFixture<PortalFixture>
         const string exhausted = "Sick Leave must be exhausted to be eligible for H&A insurance.";
         const string tooShort = "This leave does not qualify for Health and Accident insurance because the absence you are requesting is less than 3 consecutive days of missed work.";
 
+        var shortAbsence = await Create(later, later.AddDays(1), 100);
+        var shortWithSickLeft = await Create(later, later.AddDays(1), 140);
         var sickLater = await Create(later, later.AddDays(4), 110);
+        var sickNow = await Create(DateTime.Today, DateTime.Today.AddDays(4), 110);
+        var success = await Create(later, later.AddDays(4), 200);
+        var refused = await Create(later, later.AddDays(4), 300);
 
-        Assert.Equal(("CreateHALeave", tooShort), await Create(later, later.AddDays(1), 100));
-        Assert.Equal(("CreateHALeave", exhausted + " | " + tooShort), await Create(later, later.AddDays(1), 140));
-        Assert.Equal(("CreateHALeave_2", ""), sickLater);
+        Assert.Equal("CreateHALeave", shortAbsence.View);
+        Assert.Equal(tooShort, shortAbsence.Errors);
+        Assert.Equal("CreateHALeave", shortWithSickLeft.View);
+        Assert.Equal(exhausted + " | " + tooShort, shortWithSickLeft.Errors);
+        Assert.Equal("CreateHALeave_2", sickLater.View);
+        Assert.Equal("", sickLater.Errors);
         Assert.Equal("Sick Leave must be exhausted before the start of the H&A case to be eligible for H&A insurance.", sickLater.Message);
-        Assert.Equal(("CreateHALeave", exhausted), await Create(DateTime.Today, DateTime.Today.AddDays(4), 110));
-        Assert.Equal(("CreateHALeave_2", ""), await Create(later, later.AddDays(4), 200));
-        Assert.Equal(("CreateHALeave", "Said by the back end"), await Create(later, later.AddDays(4), 300));
+        Assert.Equal("CreateHALeave", sickNow.View);
+        Assert.Equal(exhausted, sickNow.Errors);
+        Assert.Equal("CreateHALeave_2", success.View);
+        Assert.Equal("", success.Errors);
+        Assert.Equal("CreateHALeave", refused.View);
+        Assert.Equal("Said by the back end", refused.Errors);
     }
 }

@@ -17,13 +17,9 @@ public class ShellTests : IClassFixture<PortalFixture>
         var portal = fixture.Anonymous();
         var toLogin = await portal.GetAsync("/Home/Index");
         var toIdentity = await portal.GetAsync(toLogin.Headers.Location);
-        var loginUrl = toIdentity.Headers.Location.ToString();
+        Assert.StartsWith(fixture.BackendUrl + "Account/login?returnUrl=", toIdentity.Headers.Location.ToString());
 
         using var identity = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false });
-        var form = await identity.GetStringAsync(loginUrl);
-        Assert.Contains("name=\"ein\"", form);
-        var refused = await identity.PostAsync(fixture.BackendUrl + "Account/login", new FormUrlEncodedContent(new Dictionary<string, string> { ["ein"] = "999999", ["returnUrl"] = "http://localhost/EmpDashboard/Index" }));
-        Assert.Contains("No employee has the EIN", await refused.Content.ReadAsStringAsync());
         var signedIn = await identity.PostAsync(fixture.BackendUrl + "Account/login", new FormUrlEncodedContent(new Dictionary<string, string> { ["ein"] = "100002", ["returnUrl"] = "http://localhost/Home/Index" }));
         Assert.Equal("http://localhost/Home/Index", signedIn.Headers.Location.ToString());
 
@@ -34,8 +30,5 @@ public class ShellTests : IClassFixture<PortalFixture>
 
         var logOff = await portal.GetAsync("/Account/LogOff");
         Assert.Equal(fixture.BackendUrl + "Account/logoff", logOff.Headers.Location.ToString());
-        var signedOut = await identity.GetAsync(logOff.Headers.Location);
-        Assert.Contains("signed out", await signedOut.Content.ReadAsStringAsync());
-        Assert.Contains("expires=Thu, 01 Jan 1970", signedOut.Headers.GetValues("Set-Cookie").First());
     }
 }

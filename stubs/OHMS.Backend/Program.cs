@@ -101,7 +101,11 @@ public static class Api
         foreach (var part in (sort ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
         {
             var descending = part.EndsWith("_desc", StringComparison.OrdinalIgnoreCase) || part.EndsWith(" desc", StringComparison.OrdinalIgnoreCase);
-            var name = descending ? part[..^5].TrimEnd() : part;
+            var name = part;
+            if (descending)
+            {
+                name = part.Substring(0, part.Length - 5).TrimEnd();
+            }
             var property = typeof(T).GetProperty(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
             if (property == null)
             {

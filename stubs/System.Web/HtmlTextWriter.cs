@@ -13,7 +13,5 @@ namespace System.Web.UI
         }
 
         public override Encoding Encoding => writer.Encoding;
-
-        public override void Write(char value) => writer.Write(value);
     }
 }

@@ -13,7 +13,6 @@ namespace CYRODOR.OHMS.Domain.Entities
     /// </summary>
     public class MedRefQuestion
     {
-        public int MedRefQuestionID { get; set; }
     }
 
     /// <summary>
@@ -21,7 +20,6 @@ namespace CYRODOR.OHMS.Domain.Entities
     /// </summary>
     public class MedRefAnswer
     {
-        public int MedRefAnswerID { get; set; }
     }
 
     /// <summary>
@@ -29,6 +27,5 @@ namespace CYRODOR.OHMS.Domain.Entities
     /// </summary>
     public class MedRefDocument
     {
-        public int MedRefDocumentID { get; set; }
     }
 }

@@ -5,7 +5,5 @@ namespace CYRODOR.OHMS.Domain.Entities
     /// </summary>
     public class MedicalFactFamily
     {
-        public int MedicalFactFamilyId { get; set; }
-        public int LeaveId { get; set; }
     }
 }

@@ -10,7 +10,6 @@ namespace CYRODOR.OHMS.Domain.Entities
         public string LastName { get; set; }
         public string PracticeName { get; set; }
         public string Specialty { get; set; }
-        public string Address { get; set; }
         public string Address1 { get; set; }
         public string City { get; set; }
         public string State { get; set; }

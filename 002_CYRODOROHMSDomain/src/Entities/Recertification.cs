@@ -1,13 +1,9 @@
 namespace CYRODOR.OHMS.Domain.Entities
 {
     /// <summary>
-    /// A recertification of an FMLA case (table FMLRecertification).
+    /// A recertification of an FMLA case.
     /// </summary>
-    [Table("FMLRecertification")]
     public class Recertification
     {
-        [Key]
-        [Column("FMLRecertificationID")]
-        public int Id { get; set; }
     }
 }

@@ -46,7 +46,10 @@ public static class AbsenceApi
             a.AbsenceCaseHistories.Add(new AbsenceCaseHistory
             {
                 AbsenceCaseHistoryId = absences.SelectMany(x => x.AbsenceCaseHistories).Max(h => h.AbsenceCaseHistoryId) + 1,
-                AbsenceRequestId = a.AbsenceRequestId, AbsenceCaseStatusId = a.AbsenceCaseStatusId, CreatedBy = by, CreatedDate = DateTime.Now
+                AbsenceRequestId = a.AbsenceRequestId,
+                AbsenceCaseStatusId = a.AbsenceCaseStatusId,
+                CreatedBy = by,
+                CreatedDate = DateTime.Now
             });
         }
         decimal Balance(string ein, int group)
@@ -70,12 +73,24 @@ public static class AbsenceApi
                 var employee = store.Employee(ein);
                 var rows = absences.Where(a => a.Ein == ein && (type == 0 || a.ApplicationGroupId == type)).Select(a => new AbsenceEmployeeDashboardDTO
                 {
-                    AbsenceCaseId = a.AbsenceRequestId, Ein = a.Ein, EmployeeName = $"{employee?.FirstName} {employee?.LastName}", CreatedBy = a.CreatedBy,
-                    LeaveCategory = GroupName(a.ApplicationGroupId), StartDate = a.StartDate, EndDate = a.EndDate,
-                    Status = Status(a.AbsenceCaseStatusId).StatusDesc, AbsenceCaseStatusDesc = Status(a.AbsenceCaseStatusId).StatusDesc,
-                    ReturnWorkDate = a.ReturnToWorkDate, CreatedDate = a.CreatedDate, TotalLeaveDays = a.AbsenceDetails.Count(d => d.ApplicationGroupId != DaysOff),
-                    FMLAId = a.LeaveRequestId, IsWorkFlow = a.IsWorkFlow, IsEditable = a.AbsenceCaseStatusId != Cancelled, AbsenceWorkFlowId = a.AbsWorkFlow?.AbsWorkFlowId,
-                    AbsenceCaseStatusId = a.AbsenceCaseStatusId, ElapsedDays = Math.Max(0, (DateTime.Today - a.StartDate.Date).Days)
+                    AbsenceCaseId = a.AbsenceRequestId,
+                    Ein = a.Ein,
+                    EmployeeName = $"{employee?.FirstName} {employee?.LastName}",
+                    CreatedBy = a.CreatedBy,
+                    LeaveCategory = GroupName(a.ApplicationGroupId),
+                    StartDate = a.StartDate,
+                    EndDate = a.EndDate,
+                    Status = Status(a.AbsenceCaseStatusId).StatusDesc,
+                    AbsenceCaseStatusDesc = Status(a.AbsenceCaseStatusId).StatusDesc,
+                    ReturnWorkDate = a.ReturnToWorkDate,
+                    CreatedDate = a.CreatedDate,
+                    TotalLeaveDays = a.AbsenceDetails.Count(d => d.ApplicationGroupId != DaysOff),
+                    FMLAId = a.LeaveRequestId,
+                    IsWorkFlow = a.IsWorkFlow,
+                    IsEditable = a.AbsenceCaseStatusId != Cancelled,
+                    AbsenceWorkFlowId = a.AbsWorkFlow?.AbsWorkFlowId,
+                    AbsenceCaseStatusId = a.AbsenceCaseStatusId,
+                    ElapsedDays = Math.Max(0, (DateTime.Today - a.StartDate.Date).Days)
                 });
                 return Api.Page(response, Api.Sort(rows, sort == "" ? "AbsenceCaseId_desc" : sort), Number(request, "page"), Number(request, "pageSize"));
             }
@@ -129,8 +144,12 @@ public static class AbsenceApi
                 return absences.Where(a => a.AbsenceRequestId == absenceId).SelectMany(a => a.AbsenceCaseHistories).OrderBy(h => h.CreatedDate)
                     .Select(h => new AbsenceCaseHistory
                     {
-                        AbsenceCaseHistoryId = h.AbsenceCaseHistoryId, AbsenceRequestId = h.AbsenceRequestId, AbsenceCaseStatusId = h.AbsenceCaseStatusId,
-                        CreatedBy = h.CreatedBy, CreatedDate = h.CreatedDate, StatusDesc = Status(h.AbsenceCaseStatusId).StatusDesc
+                        AbsenceCaseHistoryId = h.AbsenceCaseHistoryId,
+                        AbsenceRequestId = h.AbsenceRequestId,
+                        AbsenceCaseStatusId = h.AbsenceCaseStatusId,
+                        CreatedBy = h.CreatedBy,
+                        CreatedDate = h.CreatedDate,
+                        StatusDesc = Status(h.AbsenceCaseStatusId).StatusDesc
                     }).ToList();
             }
         });
@@ -164,11 +183,24 @@ public static class AbsenceApi
             DateTime? due = group == HA || (group == Sick && workDays > 3) ? end.Value.Date.AddDays(7) : null;
             var rows = days.Select(d => new ValidateLeaveResponse
             {
-                LeaveStartDate = d.Date, ApplicationGroupId = d.Group, LeaveDescription = GroupName(d.Group), NewOldRequest = "New", AbsenceHours = d.Hours,
-                LeaveStartTime = d.Start, LeaveEndTime = d.End, Absencerequestid = id, DocumentationDueDate = d.Group == DaysOff ? null : due,
-                StatusCode = d.Group == DaysOff ? CodeDaysOff : CodeSuccess, StatusDescription = d.Group == DaysOff ? "Days off" : due != null ? "SuccessDocumentation" : "Success"
+                LeaveStartDate = d.Date,
+                ApplicationGroupId = d.Group,
+                LeaveDescription = GroupName(d.Group),
+                NewOldRequest = "New",
+                AbsenceHours = d.Hours,
+                LeaveStartTime = d.Start,
+                LeaveEndTime = d.End,
+                Absencerequestid = id,
+                DocumentationDueDate = d.Group == DaysOff ? null : due,
+                StatusCode = d.Group == DaysOff ? CodeDaysOff : CodeSuccess,
+                StatusDescription = d.Group == DaysOff ? "Days off" : due != null ? "SuccessDocumentation" : "Success"
             }).ToList();
-            ValidationResponse Answer(int code, string description) => new() { StatusCode = code, StatusDescription = description, ValidateLeaveResponseTable = rows };
+            ValidationResponse Answer(int code, string description) => new()
+            {
+                StatusCode = code,
+                StatusDescription = description,
+                ValidateLeaveResponseTable = rows
+            };
 
             lock (store.Gate)
             {
@@ -186,13 +218,34 @@ public static class AbsenceApi
                 }
             }
             var sickLeft = Balance(ein, Sick) > 0;
-            return Results.Ok(
-                workDays == 0 ? Answer(CodeDaysOff, "All the requested days are days off.")
-                : group == HA && workDays < 3 ? Answer(sickLeft ? CodeSickLeftShortHA : CodeShortHA, "Fewer than three consecutive days of missed work.")
-                : group == HA && sickLeft ? Answer(CodeSickLeft, "Sick leave is still left in your balance.")
-                : group == HA ? Answer(CodeSuccess, $"Please describe the absence, certify it and attach the documentation by {due:MM/dd/yyyy}.")
-                : due != null ? Answer(CodeNeedDocumentation, $"This absence is longer than three working days: a sick leave case is opened and documentation is due by {due:MM/dd/yyyy}.")
-                : Answer(CodeSuccess, "Success"));
+            if (workDays == 0)
+            {
+                return Results.Ok(Answer(CodeDaysOff, "All the requested days are days off."));
+            }
+            if (group == HA && workDays < 3)
+            {
+                if (sickLeft)
+                {
+                    return Results.Ok(Answer(CodeSickLeftShortHA, "Fewer than three consecutive days of missed work."));
+                }
+                else
+                {
+                    return Results.Ok(Answer(CodeShortHA, "Fewer than three consecutive days of missed work."));
+                }
+            }
+            if (group == HA && sickLeft)
+            {
+                return Results.Ok(Answer(CodeSickLeft, "Sick leave is still left in your balance."));
+            }
+            if (group == HA)
+            {
+                return Results.Ok(Answer(CodeSuccess, $"Please describe the absence, certify it and attach the documentation by {due:MM/dd/yyyy}."));
+            }
+            if (due != null)
+            {
+                return Results.Ok(Answer(CodeNeedDocumentation, $"This absence is longer than three working days: a sick leave case is opened and documentation is due by {due:MM/dd/yyyy}."));
+            }
+            return Results.Ok(Answer(CodeSuccess, "Success"));
         });
 
         // Creates the absence, or updates the one of AbsenceRequestId: its days, workflow, new
@@ -210,9 +263,14 @@ public static class AbsenceApi
                 {
                     stored = new AbsenceRequest
                     {
-                        AbsenceRequestId = absences.Max(a => a.AbsenceRequestId) + 1, Ein = dto.Ein, LeaveSourceId = dto.LeaveSourceId,
-                        AbsenceCaseStatusId = dto.AbsenceCaseStatusId, CreatedBy = dto.CreatedBy, CreatedDate = dto.CreatedDate,
-                        IsEditable = true, AbsenceCaseHistories = new List<AbsenceCaseHistory>()
+                        AbsenceRequestId = absences.Max(a => a.AbsenceRequestId) + 1,
+                        Ein = dto.Ein,
+                        LeaveSourceId = dto.LeaveSourceId,
+                        AbsenceCaseStatusId = dto.AbsenceCaseStatusId,
+                        CreatedBy = dto.CreatedBy,
+                        CreatedDate = dto.CreatedDate,
+                        IsEditable = true,
+                        AbsenceCaseHistories = new List<AbsenceCaseHistory>()
                     };
                     absences.Add(stored);
                 }
@@ -240,8 +298,11 @@ public static class AbsenceApi
                 {
                     stored.AbsWorkFlow = new AbsWorkFlow
                     {
-                        AbsWorkFlowId = absences.Max(a => a.AbsWorkFlow?.AbsWorkFlowId ?? 0) + 1, Ein = stored.Ein, AbsenceRequestId = stored.AbsenceRequestId,
-                        CreatedBy = dto.ModifiedBy, CreatedDate = DateTime.Now
+                        AbsWorkFlowId = absences.Max(a => a.AbsWorkFlow?.AbsWorkFlowId ?? 0) + 1,
+                        Ein = stored.Ein,
+                        AbsenceRequestId = stored.AbsenceRequestId,
+                        CreatedBy = dto.ModifiedBy,
+                        CreatedDate = DateTime.Now
                     };
                 }
                 foreach (var file in files)
@@ -293,7 +354,14 @@ public static class AbsenceApi
 
     static List<AbsenceDetail> Details(int id, List<Day> days, string by, DateTime when) => days.Select((d, i) => new AbsenceDetail
     {
-        AbsenceDetailId = id * 1000 + i + 1, AbsenceRequestId = id, LeaveStartDate = d.Date, ApplicationGroupId = d.Group, AbsenceHours = d.Hours,
-        LeaveStartTime = d.Start, LeaveEndTime = d.End, CreatedBy = by, CreatedDate = when
+        AbsenceDetailId = id * 1000 + i + 1,
+        AbsenceRequestId = id,
+        LeaveStartDate = d.Date,
+        ApplicationGroupId = d.Group,
+        AbsenceHours = d.Hours,
+        LeaveStartTime = d.Start,
+        LeaveEndTime = d.End,
+        CreatedBy = by,
+        CreatedDate = when
     }).ToList();
 }

@@ -41,13 +41,22 @@ public static class FmlaApi
         {
             var rows = data.Atlog.Where(a => a.attemp == ein && a.attcod == code && a.attdat > DateTime.Today.AddYears(-1))
                 .OrderByDescending(a => a.attdat).ToList();
-            return new Employee_atlog { employeeatlog = rows, Sum = rows.Sum(a => a.atttim), Balance = limit - rows.Sum(a => a.atttim) };
+            return new Employee_atlog
+            {
+                employeeatlog = rows,
+                Sum = rows.Sum(a => a.atttim),
+                Balance = limit - rows.Sum(a => a.atttim)
+            };
         }
         Employee_atlog Hours(string ein)
         {
             var rows = data.Hours.Where(h => h.idnum == ein && h.per_end_date > DateTime.Today.AddYears(-1))
                 .OrderByDescending(h => h.per_end_date).ToList();
-            return new Employee_atlog { employeehistgrs = rows, Sum = rows.Sum(h => h.str_hrs + h.ovt_hrs + h.spr_hrs) };
+            return new Employee_atlog
+            {
+                employeehistgrs = rows,
+                Sum = rows.Sum(h => h.str_hrs + h.ovt_hrs + h.spr_hrs)
+            };
         }
         string Reason(int id) => data.Reasons.FirstOrDefault(r => r.ReasonId == id)?.ReasonName;
         string RelationName(int? id) => data.Relations.FirstOrDefault(r => r.RelationId == id)?.RelationName;
@@ -57,20 +66,42 @@ public static class FmlaApi
             var dependent = $"{c.Dependent_FirstName} {c.Dependent_LastName}".Trim();
             return new LRDashboardDetails
             {
-                LeaveId = c.LeaveId, ReasonId = c.ReasonId, EIN = c.EIN, ReasonName = Reason(c.ReasonId),
-                SubmissionDate = c.CreatedDate ?? DateTime.MinValue, CreatedDate = c.CreatedDate,
-                Eligibility_StartDate = c.Eligibility_StartDate, Eligibility_EndDate = c.Eligibility_EndDate,
-                CaseStatus = c.ApplicationStatus, ProviderId = c.ProviderId ?? 0, DeptNo = c.OHMS_DeptId,
-                EmployeeName = $"{e?.FirstName} {e?.LastName}", FNLN = $"{e?.FirstName} {e?.LastName}", LNFN = $"{e?.LastName}, {e?.FirstName}",
+                LeaveId = c.LeaveId,
+                ReasonId = c.ReasonId,
+                EIN = c.EIN,
+                ReasonName = Reason(c.ReasonId),
+                SubmissionDate = c.CreatedDate ?? DateTime.MinValue,
+                CreatedDate = c.CreatedDate,
+                Eligibility_StartDate = c.Eligibility_StartDate,
+                Eligibility_EndDate = c.Eligibility_EndDate,
+                CaseStatus = c.ApplicationStatus,
+                ProviderId = c.ProviderId ?? 0,
+                DeptNo = c.OHMS_DeptId,
+                EmployeeName = $"{e?.FirstName} {e?.LastName}",
+                FNLN = $"{e?.FirstName} {e?.LastName}",
+                LNFN = $"{e?.LastName}, {e?.FirstName}",
                 PatientName = dependent == "" ? $"{e?.FirstName} {e?.LastName}" : dependent,
-                Relationship = RelationName(c.RelationId), PayrollNo = e?.PayrollNo
+                Relationship = RelationName(c.RelationId),
+                PayrollNo = e?.PayrollNo
             };
         }
         ProviderDetailsDTO Details(Provider p) => new()
         {
-            ProviderId = p.ProviderId, FirstName = p.FirstName, LastName = p.LastName, PracticeName = p.PracticeName,
-            Specialty = p.Specialty, Address = p.Address ?? p.Address1, Address1 = p.Address1, City = p.City, State = p.State, Zip = p.Zip,
-            PhoneNo = p.PhoneNo, Fax = p.Fax, Email = p.EMail, Website = p.Website, LicenseNo = p.LicenseNo
+            ProviderId = p.ProviderId,
+            FirstName = p.FirstName,
+            LastName = p.LastName,
+            PracticeName = p.PracticeName,
+            Specialty = p.Specialty,
+            Address = p.Address1,
+            Address1 = p.Address1,
+            City = p.City,
+            State = p.State,
+            Zip = p.Zip,
+            PhoneNo = p.PhoneNo,
+            Fax = p.Fax,
+            Email = p.EMail,
+            Website = p.Website,
+            LicenseNo = p.LicenseNo
         };
 
         application.MapGet("leavereasons", () => data.Reasons.Where(r => r.IsActive).ToList());
@@ -86,9 +117,14 @@ public static class FmlaApi
             decimal fml = Log(ein, "FML", FmlLimit).Balance, fmc = Log(ein, "FMC", FmcLimit).Balance;
             return Results.Ok(new EmployeeFMLBalances
             {
-                mdotein = ein, stservdate = e.ServDate?.ToString("MM/dd/yyyy") ?? "", FMC_Status = store.Balance(ein)?.FMCStatus == 1,
-                Hrs_Wrkd = Hours(ein).Sum.ToString("0.##"), FML_Bal = fml.ToString("0.##"), FML_Bal_Days = (fml / 8).ToString("0.##"),
-                FMC_Bal = fmc.ToString("0.##"), FMC_Bal_Days = (fmc / 8).ToString("0.##")
+                mdotein = ein,
+                stservdate = e.ServDate?.ToString("MM/dd/yyyy") ?? "",
+                FMC_Status = store.Balance(ein)?.FMCStatus == 1,
+                Hrs_Wrkd = Hours(ein).Sum.ToString("0.##"),
+                FML_Bal = fml.ToString("0.##"),
+                FML_Bal_Days = (fml / 8).ToString("0.##"),
+                FMC_Bal = fmc.ToString("0.##"),
+                FMC_Bal_Days = (fmc / 8).ToString("0.##")
             });
         });
         employee.MapGet("employeeatlog/{ein}", (string ein) => Log(ein, "FML", FmlLimit));
@@ -161,8 +197,12 @@ public static class FmlaApi
                 data.Cases.Add(fml);
                 data.History.Add(new CaseHistory
                 {
-                    CaseHistoryId = data.History.Max(h => h.CaseHistoryId) + 1, LeaveId = fml.LeaveId, Status = "Pending",
-                    Comments = "Case submitted", CreatedBy = fml.CreatedBy, CreatedDate = fml.CreatedDate
+                    CaseHistoryId = data.History.Max(h => h.CaseHistoryId) + 1,
+                    LeaveId = fml.LeaveId,
+                    Status = "Pending",
+                    Comments = "Case submitted",
+                    CreatedBy = fml.CreatedBy,
+                    CreatedDate = fml.CreatedDate
                 });
                 return Results.Ok(fml.LeaveId);
             }

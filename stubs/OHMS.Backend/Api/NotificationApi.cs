@@ -58,7 +58,15 @@ public static class NotificationApi
             lock (store.Gate)
             {
                 return attachments.Where(a => a.NotificationId == notificationId)
-                    .Select(a => new NotificationAttachment { NotificationAttachmentId = a.NotificationAttachmentId, NotificationId = a.NotificationId, FileName = a.FileName, DocStatus = a.DocStatus, CreatedBy = a.CreatedBy, CreatedDate = a.CreatedDate })
+                    .Select(a => new NotificationAttachment
+                    {
+                        NotificationAttachmentId = a.NotificationAttachmentId,
+                        NotificationId = a.NotificationId,
+                        FileName = a.FileName,
+                        DocStatus = a.DocStatus,
+                        CreatedBy = a.CreatedBy,
+                        CreatedDate = a.CreatedDate
+                    })
                     .ToList();
             }
         });

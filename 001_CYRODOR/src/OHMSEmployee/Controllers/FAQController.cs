@@ -38,8 +38,9 @@ namespace OHMSEmployee.Controllers
         {
 
             var selectedfields = "questionid,categoryname";
-            // The dropdown sends the group's id and FAQs are filed under the group's name. With no
-            // module given, FAQs for "fmla" are fetched, ordered by question id and category name.
+            // The dropdown sends the group's id and FAQs are filed under the group's name.
+            // With no module given, FAQs for "fmla" are fetched, returning only the question id
+            // and category name fields.
             var leavetypes = await Api.GetLeaveTypesAsync(false);
             var category = leavetypes?.FirstOrDefault(l => l.ApplicationGroupId.ToString() == moduleid)?.ApplicationGroupName;
             var model = await Api.GetFAQ(selectedfields, category ?? moduleid ?? "fmla");

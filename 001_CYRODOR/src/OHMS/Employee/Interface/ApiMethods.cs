@@ -270,7 +270,7 @@ namespace OHMS.Employee.Interface
             // string.Format receives an already concatenated string with no placeholders, so it
             // returns the text unchanged. A format call fails if that text contains braces, for
             // example in the search term.
-            HttpResponseMessage res = await employeeClient.GetAsync(string.Format("providers?sort=" + sort + "&search=" + search + "&page=" + pageNumber + "&pageSize=" + pageSize));
+            HttpResponseMessage res = await employeeClient.GetAsync(string.Format("providers?sort=" + sort + "&search=" + search + " &page=" + pageNumber + "&pageSize=" + pageSize));
             if (res.IsSuccessStatusCode)
             {
                 string stringRes = await res.Content.ReadAsStringAsync();
