@@ -128,6 +128,7 @@ public class HATests : IClassFixture<PortalFixture>
 
         Assert.Contains("New H&amp;A Absence: check and submit", step2);
         Assert.Contains($"attach the documentation by {D(end.AddDays(7))}", step2);
+        Assert.Contains($"Documentation due by <strong>{D(end.AddDays(7))}</strong>", step2);
         Assert.Contains("<td>H&amp;A</td>", step2);
         Assert.Contains("Leave Description is required", incomplete);
         Assert.Contains("Please check this box", incomplete);
@@ -156,6 +157,7 @@ public class HATests : IClassFixture<PortalFixture>
         Assert.Contains("Check availability", form);
         Assert.Contains("name=\"IsValidationSuccess\" value=\"true\"", check);
         Assert.Contains($"{end.AddDays(3):MM/dd} - {end.AddDays(3):MM/dd}", check);
+        Assert.Contains($"Documentation due by <strong>{D(end.AddDays(10))}</strong>", check);
         Assert.Equal("/HA", saved.Headers.Location.ToString());
         Assert.Contains("H&amp;A Leave Updated Successfully. Email Sent.", list);
         Assert.Contains($"<td>{D(end.AddDays(3))}</td>", list);

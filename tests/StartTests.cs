@@ -19,12 +19,12 @@ public class StartTests : IClassFixture<PortalFixture>
     {
         var client = fixture.Anonymous();
 
-        var first = await client.GetAsync("/FMLA/Index");
+        var first = await client.GetAsync("/FAQ/Faq?moduleid=3&x=1");
         Assert.Equal(HttpStatusCode.Redirect, first.StatusCode);
         var second = await client.GetAsync(first.Headers.Location);
 
         Assert.Equal(HttpStatusCode.Redirect, second.StatusCode);
-        Assert.Equal(fixture.BackendUrl + "Account/login?returnUrl=http://localhost/FMLA/Index", second.Headers.Location.ToString());
+        Assert.Equal(fixture.BackendUrl + "Account/login?returnUrl=http%3A%2F%2Flocalhost%2FFAQ%2FFaq%3Fmoduleid%3D3%26x%3D1", second.Headers.Location.ToString());
     }
 
     private static HttpResponseHeaders Headers(string pagination)

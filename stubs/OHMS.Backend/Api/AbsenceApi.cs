@@ -181,12 +181,18 @@ public static class AbsenceApi
             var workDays = days.Count(d => d.Group != DaysOff);
             var hours = days.Where(d => d.Group != DaysOff).Sum(d => d.Hours);
             DateTime? due = group == HA || (group == Sick && workDays > 3) ? end.Value.Date.AddDays(7) : null;
+            // The days that the absence being edited already holds are old, the others new.
+            List<DateTime?> held;
+            lock (store.Gate)
+            {
+                held = absences.Where(a => a.AbsenceRequestId == id).SelectMany(a => a.AbsenceDetails).Select(x => x.LeaveStartDate?.Date).ToList();
+            }
             var rows = days.Select(d => new ValidateLeaveResponse
             {
                 LeaveStartDate = d.Date,
                 ApplicationGroupId = d.Group,
                 LeaveDescription = GroupName(d.Group),
-                NewOldRequest = "New",
+                NewOldRequest = held.Contains(d.Date) ? "Old" : "New",
                 AbsenceHours = d.Hours,
                 LeaveStartTime = d.Start,
                 LeaveEndTime = d.End,

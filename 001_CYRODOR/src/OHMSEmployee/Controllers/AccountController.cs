@@ -30,7 +30,7 @@ namespace OHMSEmployee.Controllers
 
             // The identity portal sends the user back to this absolute URL, so the scheme and host
             // of the current request are prefixed to the relative return path.
-            return Redirect(IdentityUrl + "Account/login?returnUrl=" + schemeHost + returnUrl);
+            return Redirect(IdentityUrl + "Account/login?returnUrl=" + Uri.EscapeDataString(schemeHost + returnUrl));
            
         }
 

@@ -807,7 +807,7 @@ namespace OHMS.Employee.Controllers
                     model.SelectedStartDate = leaveRequest.Eligibility_StartDate;
                     model.SelectedEnddate = leaveRequest.Eligibility_EndDate;
                     model.SelectedDescription = leaveRequest.RelationName;
-                    model.SelectedLeaveType = leaveRequest.LeaveRequestTypeId;
+                    model.SelectedLeaveType = leaveRequest.ReasonId;
                 }
             }
 

@@ -276,6 +276,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 				if (ModelState.IsValid)
 				{
 					model.ValidationResponseOnCreate = CustomDataFormat(response.ValidateLeaveResponseTable.ToList());
+					model.DocumentationDueDate = model.ValidationResponseOnCreate.FirstOrDefault()?.DocumentationDueDate;
 				}
 			}
 			else
