@@ -230,14 +230,12 @@ public static class AbsenceApi
             }
             if (group == HA && workDays < 3)
             {
+                var code = CodeShortHA;
                 if (sickLeft)
                 {
-                    return Results.Ok(Answer(CodeSickLeftShortHA, "Fewer than three consecutive days of missed work."));
+                    code = CodeSickLeftShortHA;
                 }
-                else
-                {
-                    return Results.Ok(Answer(CodeShortHA, "Fewer than three consecutive days of missed work."));
-                }
+                return Results.Ok(Answer(code, "Fewer than three consecutive days of missed work."));
             }
             if (group == HA && sickLeft)
             {
