@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -27,6 +28,7 @@ public class DashboardTests : IClassFixture<PortalFixture>
     [Fact]
     public async Task CalendarDrawsWholeMonthsColouredPerCodeOrSaysNoDataOrAsksForTheDates()
     {
+        fixture.Portal.Server.PreserveExecutionContext = true;
         var client = await fixture.SignInAsync("100001");
         var html = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", "11/01/2026"), ("EndDate", "12/10/2026")))).Content.ReadAsStringAsync();
         var months = Regex.Matches(html, "<table border=1.*?</table>", RegexOptions.Singleline).Select(m => m.Value).ToList();
@@ -41,6 +43,13 @@ public class DashboardTests : IClassFixture<PortalFixture>
         var none = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", "03/01/2026"), ("EndDate", "04/30/2026")))).Content.ReadAsStringAsync();
         Assert.Contains("No data found for the PRN/EIN & date range entered", none);
         Assert.DoesNotContain("<table border=1", none);
+
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+        var dayFirst = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", "15/11/2026"), ("EndDate", "20/11/2026")))).Content.ReadAsStringAsync();
+        CultureInfo.CurrentCulture = culture;
+        Assert.Equal(30, Regex.Matches(dayFirst, @"<td( bgcolor='\w+')?>\d+</td>").Count);
+        Assert.Contains("<td bgcolor='orange'>18</td>", dayFirst);
 
         var empty = await (await client.PostAsync("/EmpDashboard/Index", PortalFixture.Form(("StartDate", ""), ("EndDate", "")))).Content.ReadAsStringAsync();
         Assert.Contains("From date cannot be empty and should be a valid date", empty);

@@ -70,14 +70,14 @@ public class FmlaTests : IClassFixture<PortalFixture>
         return await client.PostAsync("/FMLA/Create", new FormUrlEncodedContent(form));
     }
 
-    private static async Task<string> UploadAsync(HttpClient client, int leaveId, string fileName, int size)
+    private static async Task<string> UploadAsync(HttpClient client, int leaveId, string fileName, int size, params (string Name, int Size)[] more)
     {
         var content = new MultipartFormDataContent { { new StringContent(leaveId.ToString()), "LeaveId" } };
-        if (fileName != null)
+        foreach (var (name, length) in new[] { (Name: fileName, Size: size) }.Concat(more).Where(f => f.Name != null))
         {
-            var file = new ByteArrayContent(new byte[size]);
+            var file = new ByteArrayContent(new byte[length]);
             file.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
-            content.Add(file, "FileAttachments", fileName);
+            content.Add(file, "FileAttachments", name);
         }
         var response = await client.PostAsync("/FMLA/EditFMLA", content);
         return Text(await response.Content.ReadAsStringAsync());
@@ -182,7 +182,7 @@ public class FmlaTests : IClassFixture<PortalFixture>
         var added = await client.PostAsync("/FMLA/AddProvider", new FormUrlEncodedContent(new Dictionary<string, string>
         {
             ["__RequestVerificationToken"] = token, ["ProviderDetails.FirstName"] = "Nora", ["ProviderDetails.LastName"] = "Quinn",
-            ["ProviderDetails.PhoneNo"] = "(217) 555-0300", ["ProviderDetails.Address"] = "4 Pine Street", ["ProviderDetails.City"] = "Springfield",
+            ["ProviderDetails.PhoneNo"] = "(217) 555-0300", ["ProviderDetails.Address"] = "4-B Pine Street", ["ProviderDetails.City"] = "Springfield",
             ["ProviderDetails.State"] = "IL", ["ProviderDetails.Zip"] = "62702"
         }));
         var url = Regex.Match(await added.Content.ReadAsStringAsync(), "\"data\":\"([^\"]+)\"").Groups[1].Value.Replace("\\u0026", "&");
@@ -269,6 +269,7 @@ public class FmlaTests : IClassFixture<PortalFixture>
         Assert.Equal("application/pdf", download.Content.Headers.ContentType.MediaType);
         Assert.Equal("scan.pdf", download.Content.Headers.ContentDisposition.FileName);
         Assert.Equal(1000, (await download.Content.ReadAsByteArrayAsync()).Length);
+        Assert.Equal(HttpStatusCode.NotFound, (await (await SignInAsync("100001")).GetAsync(WebUtility.HtmlDecode(link))).StatusCode);
 
         var closed = await PageAsync(client, "/FMLA/EditFMLA?LeaveId=2001&Status=Closed%20EndDate");
         Assert.Contains("This case is closed", closed);
@@ -279,12 +280,13 @@ public class FmlaTests : IClassFixture<PortalFixture>
     [InlineData("notes.txt", 10, "Only the below file types are allowed")]
     [InlineData("big.pdf", 7048001, "7mb file size limit exceeded")]
     [InlineData("large.jpg", 3000000, "File Upload Error: 2mb file size limit exceeded.")]
+    [InlineData("large.jpg", 3000000, "File Upload Error: 2mb file size limit exceeded.", "small.pdf")]
     [InlineData(null, 0, "Please choose file to upload.")]
-    public async Task UploadsAreCheckedBeforeAndByTheBackEnd(string fileName, int size, string message)
+    public async Task UploadsAreCheckedBeforeAndByTheBackEnd(string fileName, int size, string message, string after = null)
     {
         var client = await SignInAsync("100001");
 
-        var page = await UploadAsync(client, 1006, fileName, size);
+        var page = await UploadAsync(client, 1006, fileName, size, after == null ? new (string, int)[0] : new[] { (after, 10) });
 
         Assert.Contains(message, page);
         Assert.DoesNotContain(fileName ?? message, page.Replace(message, ""));

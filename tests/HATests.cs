@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using CYRODOR.OHMS.Domain.Common;
@@ -97,14 +98,21 @@ public class HATests : IClassFixture<PortalFixture>
 
         var details = await maria.GetStringAsync("/HA/ShowAbsenceDetails/3?workflowId=1");
         var history = await maria.GetStringAsync("/HA/ShowAbsenceHistory/3");
-        var asked = await maria.GetAsync("/HA/SendCancelAbsenceRequest/3");
+        var mariaToken = PortalFixture.Form(("__RequestVerificationToken", await PortalFixture.AntiForgeryTokenAsync(maria, "/HA/Index")));
+        var jamesToken = PortalFixture.Form(("__RequestVerificationToken", await PortalFixture.AntiForgeryTokenAsync(james, "/HA/Index")));
+        var byLink = await james.GetAsync("/HA/CancelAbsenceRequest/7?type=4&ein=100002");
+        var byOther = await james.PostAsync("/HA/CancelAbsenceRequest/3?type=4&ein=100002", jamesToken);
+        var askByOther = await maria.PostAsync("/HA/SendCancelAbsenceRequest/7", mariaToken);
+        var asked = await maria.PostAsync("/HA/SendCancelAbsenceRequest/3", mariaToken);
         var afterAsk = await maria.GetStringAsync(asked.Headers.Location.ToString());
-        var cancelled = await james.GetAsync("/HA/CancelAbsenceRequest/7?type=4&ein=100002");
+        var cancelled = await james.PostAsync("/HA/CancelAbsenceRequest/7?type=4&ein=100002", jamesToken);
         var afterCancel = await james.GetStringAsync(cancelled.Headers.Location.ToString());
 
         Assert.Contains("Knee surgery and recovery.", details);
         Assert.Contains("href=\"/HA/ViewCaseAttachment/1\">physician-statement.pdf</a>", details);
         Assert.Contains("<td>In Review</td><td>Dana Reed</td>", history);
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, byLink.StatusCode);
+        Assert.Equal((HttpStatusCode.NotFound, HttpStatusCode.NotFound), (byOther.StatusCode, askByOther.StatusCode));
         Assert.Equal("/HA", asked.Headers.Location.ToString());
         Assert.Contains("Cancel Request Sent to Admin.", afterAsk);
         Assert.Contains("<td>Cancel Requested</td>", afterAsk);
@@ -121,6 +129,7 @@ public class HATests : IClassFixture<PortalFixture>
         (string, string)[] dates = { ("ApplicationGroupId", "4"), ("StartDate", D(start)), ("EndDate", D(end)), ("IsWorkFlow", "True") };
 
         var step2 = await Html(client.PostAsync("/HA/CreateHALeave", new FormUrlEncodedContent(new Dictionary<string, string> { ["StartDate"] = D(start), ["EndDate"] = D(end) })));
+        var overWeekend = await Html(client.PostAsync("/HA/CreateHALeave", new FormUrlEncodedContent(new Dictionary<string, string> { ["StartDate"] = D(start), ["EndDate"] = D(start.AddDays(7)) })));
         var incomplete = await Html(client.PostAsync("/HA/CreateHALeave_2", Form(dates)));
         var saved = await client.PostAsync("/HA/CreateHALeave_2", WithFile(Form(dates.Append(("EmployeeNotes", "Broken wrist")).Append(("IsEmployeeCertify", "true")).ToArray()), "claim.pdf"));
         var list = await client.GetStringAsync("/HA/Index");
@@ -130,6 +139,7 @@ public class HATests : IClassFixture<PortalFixture>
         Assert.Contains($"attach the documentation by {D(end.AddDays(7))}", step2);
         Assert.Contains($"Documentation due by <strong>{D(end.AddDays(7))}</strong>", step2);
         Assert.Contains("<td>H&amp;A</td>", step2);
+        Assert.Matches(@"<td>Days off</td>\s*<td>[\d/ -]+</td>\s*<td>16</td>", overWeekend);
         Assert.Contains("Leave Description is required", incomplete);
         Assert.Contains("Please check this box", incomplete);
         Assert.Equal("/HA", saved.Headers.Location.ToString());
@@ -170,10 +180,12 @@ public class HATests : IClassFixture<PortalFixture>
         var client = await fixture.SignInAsync("100001");
 
         var download = await client.GetAsync("/HA/ViewCaseAttachment/1");
+        var byOther = await (await fixture.SignInAsync("100002")).GetAsync("/HA/ViewCaseAttachment/1");
 
         Assert.Equal("application/pdf", download.Content.Headers.ContentType.MediaType);
         Assert.Equal("physician-statement.pdf", download.Content.Headers.ContentDisposition.FileName);
         Assert.StartsWith("%PDF", await download.Content.ReadAsStringAsync());
+        Assert.Equal("/Absence", byOther.Headers.Location.ToString());
     }
 
     [Fact]

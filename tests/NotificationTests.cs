@@ -134,12 +134,14 @@ public class NotificationTests : IClassFixture<PortalFixture>
         var empty = await (await client.PostAsync("/Notification/Create", Form(token, "", ""))).Content.ReadAsStringAsync();
         var badType = await (await client.PostAsync("/Notification/Create", Form(token, "1", "Hello", ("notes.txt", 10)))).Content.ReadAsStringAsync();
         var tooLarge = await (await client.PostAsync("/Notification/Create", Form(token, "1", "Hello", ("scan.jpg", 7048001)))).Content.ReadAsStringAsync();
+        var refusedByBackEnd = await client.PostAsync("/Notification/Create", Form(token, "99", "Hello"));
 
         Assert.Contains("The Application Name is required", empty);
         Assert.Contains("Message is  required", empty);
         Assert.Contains("Only the below file types are allowed. .pdf, .doc, .docx, .jpg", badType);
         Assert.Contains("<option selected=\"selected\" value=\"1\">Sick Leave</option>", badType);
         Assert.Contains("File size must not exceed 7MB", tooLarge);
+        Assert.Equal(HttpStatusCode.BadRequest, refusedByBackEnd.StatusCode);
         Assert.All(new[] { empty, badType, tooLarge }, html => Assert.Contains("<form method=\"post\" enctype=\"multipart/form-data\" action=\"/Notification/Create\">", html));
         Assert.DoesNotContain(Mails(), m => m.Contains("Hello"));
     }

@@ -25,6 +25,8 @@ public class StartTests : IClassFixture<PortalFixture>
 
         Assert.Equal(HttpStatusCode.Redirect, second.StatusCode);
         Assert.Equal(fixture.BackendUrl + "Account/login?returnUrl=http%3A%2F%2Flocalhost%2FFAQ%2FFaq%3Fmoduleid%3D3%26x%3D1", second.Headers.Location.ToString());
+        var offSite = await client.GetAsync("/Account/Login?returnUrl=" + Uri.EscapeDataString("@elsewhere.example/x"));
+        Assert.Equal(fixture.BackendUrl + "Account/login?returnUrl=http%3A%2F%2Flocalhost%2FEmpDashboard%2FIndex", offSite.Headers.Location.ToString());
     }
 
     private static HttpResponseHeaders Headers(string pagination)

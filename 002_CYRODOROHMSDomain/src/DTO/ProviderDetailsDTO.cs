@@ -17,15 +17,11 @@ namespace CYRODOR.OHMS.Domain.DTO
         
         public string? Addprovider { get; set; }
         
-        /// <summary>
-        /// The pattern is unanchored at the front and ends in "]*$", so a literal ']' is allowed at
-        /// the end and leading characters outside the set are not rejected.
-        /// </summary>
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider First Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider First Name")]
         [StringLength(50)]
         [Required(ErrorMessage = "Please enter Provider First Name")]
         public string FirstName { get; set; }
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider Last Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider Last Name")]
         [Required(ErrorMessage = "Please enter Provider Last Name")]
         [StringLength(50)]
         public string LastName { get; set; }
@@ -42,21 +38,18 @@ namespace CYRODOR.OHMS.Domain.DTO
         [Display(Name = "Phone")]
         public string PhoneNo { get; set; }
 
-        /// <summary>
-        /// Inside the set, "'-," forms a range from ' to ,, which brings in ( ) * + as well.
-        /// </summary>
-        [RegularExpression("[0-9a-zA-Z  #.&'-,]+]*$", ErrorMessage = "Enter a valid Address")]
+        [RegularExpression("[0-9a-zA-Z  #.&',-]+$", ErrorMessage = "Enter a valid Address")]
         [StringLength(150)]
         [Required(ErrorMessage = "Please enter Provider Address")]
         public string Address { get; set; }
  
-        [RegularExpression("[a-zA-Z  .&'-]+]*$", ErrorMessage = "Enter a valid City")]
+        [RegularExpression("[a-zA-Z  .&'-]+$", ErrorMessage = "Enter a valid City")]
         [Required(ErrorMessage = "Please enter Provider City")]
         public string City { get; set; }
 
         [Required]
         [StringLength(30)]
-        [RegularExpression("[a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider State")]
+        [RegularExpression("[a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider State")]
         public string State { get; set; }
 
         /// <summary>

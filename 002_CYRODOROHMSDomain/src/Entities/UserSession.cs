@@ -15,10 +15,7 @@ namespace CYRODOR.OHMS.Domain.Entities
         [Required]
         public string UserId { get; set; }
 
-        /// <summary>
-        /// Stored as a date column, so the time of day is dropped when saved.
-        /// </summary>
-        [Column(TypeName = "date")]
+        [Column(TypeName = "datetime")]
         public DateTime SignInTime { get; set; }
 
         public string IPAddress { get; set; }

@@ -158,8 +158,25 @@ public static class AbsenceApi
         {
             lock (store.Gate)
             {
-                var file = Attachments().FirstOrDefault(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId);
-                return file == null ? Results.NotFound() : Results.Ok(file);
+                // The file comes with its workflow's owner, as the portal checks it against the
+                // signed-in employee.
+                var owner = absences.FirstOrDefault(a => a.AbsWorkFlow != null && a.AbsWorkFlow.AbsWorkFlowAttachments.Any(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId));
+                var file = owner?.AbsWorkFlow.AbsWorkFlowAttachments.First(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId);
+                return file == null ? Results.NotFound() : Results.Ok(new AbsWorkFlowAttachment
+                {
+                    AbsWorkFlowAttachmentId = file.AbsWorkFlowAttachmentId,
+                    AbsWorkFlowId = file.AbsWorkFlowId,
+                    FileName = file.FileName,
+                    FileData = file.FileData,
+                    CreatedBy = file.CreatedBy,
+                    CreatedDate = file.CreatedDate,
+                    AbsWorkFlows = new AbsWorkFlow
+                    {
+                        AbsWorkFlowId = owner.AbsWorkFlow.AbsWorkFlowId,
+                        Ein = owner.AbsWorkFlow.Ein,
+                        AbsenceRequestId = owner.AbsenceRequestId
+                    }
+                });
             }
         });
 
@@ -320,8 +337,9 @@ public static class AbsenceApi
             }
         });
 
-        // The portal's query reads "module=Employee?module=...&status=N &type=..."; status is the
-        // e-mail kind (1 created, 2 changed, 3 cancelled) and type the application group.
+        // The portal's query reads "module=Employee&status=N&type=..."; the module is the portal
+        // that sends, status the e-mail kind (1 created, 2 changed, 3 cancelled) and type the
+        // application group.
         Api.Area(app, "WebAPIEmailAbsenceController").MapGet("SendEmail", (HttpRequest request) =>
         {
             var kind = Number(request, "status") switch { 1 => "submitted", 2 => "changed", 3 => "cancelled", _ => "updated" };
@@ -332,7 +350,7 @@ public static class AbsenceApi
                 return false;
             }
             var body = $"{employee.FirstName} {employee.LastName} ({employee.MDotEIN}) {kind} {group.ApplicationGroupName} absence {Text(request, "absenceId")}.\n"
-                + $"Start: {Text(request, "start")}\nEnd: {Text(request, "end")}\nPrevious end: {Text(request, "previousend")}\nPartial day: {Text(request, "partialDay")}";
+                + $"Start: {Text(request, "start")}\nEnd: {Text(request, "end")}\nPrevious end: {Text(request, "previousend")}\nPartial day: {Text(request, "partialDay")}\nSent from: {Text(request, "module")}";
             outbox.Record($"{employee.Email}, {group.ApplicationGroupEmail}", $"{group.ApplicationGroupName} absence {Text(request, "absenceId")} {kind}", body);
             return true;
         });

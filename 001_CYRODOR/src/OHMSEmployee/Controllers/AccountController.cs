@@ -22,9 +22,9 @@ namespace OHMSEmployee.Controllers
         {
             string schemeHost = this.Request.Scheme + "://" + this.Request.Host.Value;
 
-            if (returnUrl == null)
+            if (returnUrl == null || !Url.IsLocalUrl(returnUrl))
             {
-                // With no return path, sign-in lands on the employee dashboard.
+                // With no local return path, sign-in lands on the employee dashboard.
                 returnUrl = "/EmpDashboard/Index";
             }           
 

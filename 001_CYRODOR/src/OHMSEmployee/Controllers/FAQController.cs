@@ -24,8 +24,9 @@ namespace OHMSEmployee.Controllers
             var model = new EmployeeFAQViewModel();
             // The false argument is passed through to the leave type lookup unchanged.
             model.Lleavetype = await Api.GetLeaveTypesAsync(false);
-            // ModuleId is not set from the moduleid argument, so a new model still holding 0 falls
-            // back to module 2.
+            // ModuleId comes from the moduleid argument; a missing or unreadable one leaves 0, which
+            // falls back to module 2.
+            model.ModuleId = int.TryParse(moduleid, out var module) ? module : 0;
             if (model.ModuleId == 0)
             {
                 model.ModuleId = 2;

@@ -290,7 +290,7 @@ namespace OHMSEmployee.Controllers
                                                         if (test4.Date < test3.Date)
                                                         { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Reduced Work Schedule End Date must be on/after Reduced Work Schedule Start Date"); }
                                                         if (test4.Date < test || test4.Date > test2)
-                                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateFromDate", "Please select Reduced Work Schedule End date within the requested FMLA duration"); }
+                                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Please select Reduced Work Schedule End date within the requested FMLA duration"); }
                                                     }
                                                 }
                                             }
@@ -434,6 +434,10 @@ namespace OHMSEmployee.Controllers
             {
                 string responceData = responseMessage.Content.ReadAsStringAsync().Result;
                 var jason = JsonConvert.DeserializeObject<CaseAttachment>(responceData);
+                if (api.GetLeaveDetailsAsync(jason.LeaveID).Result?.EIN != employeeEIN)
+                {
+                    return NotFound();
+                }
                 var filename = jason.FileName;
                 string fileType = MimeTypes.GetMimeType(filename);
                 ContentDisposition cd = new ContentDisposition
@@ -446,7 +450,7 @@ namespace OHMSEmployee.Controllers
             }
             else
             {
-                ViewBag.Message = "There is an error in the download process. Please try again.";
+                TempData["EditFMLMessage"] = "There is an error in the download process. Please try again.";
             }
             return RedirectToAction("EditFMLA", new { leaveId });
         }
@@ -478,6 +482,10 @@ namespace OHMSEmployee.Controllers
                     var json = JsonConvert.SerializeObject(caseattachment);
                     var content = new StringContent(json, Encoding.UTF8, "application/json");
                     response = api.AddFMLAttachment(content);
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        break;
+                    }
                 }
                 if (response.IsSuccessStatusCode)
                 {

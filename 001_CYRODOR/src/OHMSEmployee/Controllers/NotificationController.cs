@@ -186,6 +186,10 @@ namespace OHMSEmployee.Controllers
                 {
                     TempData["CreateNotification"] = "Notification has been created and send successfully";
                 }
+                else
+                {
+                    return StatusCode((int)response.StatusCode);
+                }
                 return Json(new { success = true, urlAction = Url.Action("Index", "Notification") });
             }
         }
@@ -342,7 +346,7 @@ namespace OHMSEmployee.Controllers
             else
             {
                 ViewBag.Message = "There is an error in the download process. Please try again.";
-                return null;
+                return NotFound(ViewBag.Message);
             }
         }
     }

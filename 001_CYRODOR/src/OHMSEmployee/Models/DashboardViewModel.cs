@@ -49,12 +49,12 @@ namespace OHMSEmployee.Models
 
         [Required(ErrorMessage = "From date cannot be empty and should be a valid date")]
         [Column(TypeName = "date")]
-        [DisplayFormat(DataFormatString = "{MM/dd/yyyy}", ApplyFormatInEditMode = true)]
+        [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}", ApplyFormatInEditMode = true)]
         public Nullable<System.DateTime> StartDate { get; set; }
 
         [Required(ErrorMessage = "To date cannot be empty and should be a valid date")]
         [Column(TypeName = "date")]
-        [DisplayFormat(DataFormatString = "{MM/dd/yyyy}", ApplyFormatInEditMode = true)]
+        [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}", ApplyFormatInEditMode = true)]
         public Nullable<System.DateTime> EndDate { get; set; }
 
         /// <summary>

@@ -61,7 +61,7 @@ public partial class AbsenceDetail
     /// <summary>
     /// Stored with two decimal places, for example 7.5 hours.
     /// </summary>
-    [Column(TypeName = "Precision(18, 2)")]
+    [Column(TypeName = "decimal(18, 2)")]
     public decimal? AbsenceHours { get; set; }
 
     public int? ApplicationGroupId { get; set; }

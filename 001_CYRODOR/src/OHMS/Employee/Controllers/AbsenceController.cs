@@ -152,14 +152,20 @@ namespace OHMS.Employee.Controllers
         }
 
         //Cancel
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<ActionResult> CancelAbsenceRequest(int type, string ein, int id)
         {
+            if ((await api.GetAbsenceRequestDetailsAsync(id))?.Ein != employeeEIN)
+            {
+                return NotFound();
+            }
             var response = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, (int)Constants.AbsenceCaseStatuses.Cancelled);
             TempData["Title"] = "Absence Request Cancelled";
 
             if (response.IsSuccessStatusCode)
             {
-                var IsEmailSent = await api.SendAbsenceEmailAsync(null, (int)Constants.EmailAbsTypeEnums.CancelAbsence, type, ein, id);
+                var IsEmailSent = await api.SendAbsenceEmailAsync(null, (int)Constants.EmailAbsTypeEnums.CancelAbsence, type, employeeEIN, id);
 
                 if (IsEmailSent)
                 {
@@ -178,8 +184,14 @@ namespace OHMS.Employee.Controllers
             return RedirectToAction("Index", "Absence");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<ActionResult> SendCancelAbsenceRequest(int id)
         {
+            if ((await api.GetAbsenceRequestDetailsAsync(id))?.Ein != employeeEIN)
+            {
+                return NotFound();
+            }
             var response = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, (int)Constants.AbsenceCaseStatuses.CancelRequested);
             TempData["Title"] = "Absence Request Cancelled";
 
@@ -209,7 +221,7 @@ namespace OHMS.Employee.Controllers
 
             if (model.EndDate == null)
             {
-                ModelState.AddModelError("StartDate", "End Date is required");
+                ModelState.AddModelError("EndDate", "End Date is required");
             }
 
             if (model.IsEdit == false && model.StartDate < DateTime.Today)
@@ -509,7 +521,7 @@ namespace OHMS.Employee.Controllers
                     }
 
                     // Calculate EL Hours
-                    if(tempResponse.ApplicationGroupId == (int)Constants.ApplicationGroups.DaysOff)
+                    if(record.ApplicationGroupId == (int)Constants.ApplicationGroups.DaysOff)
                     {
                         tempResponse.AbsenceHours += record.StatusCode == (int)Constants.ValidationStatusCode.DaysOff ? 8 : 0;
                     }
@@ -1164,7 +1176,7 @@ namespace OHMS.Employee.Controllers
             AbsWorkFlowAttachment attachment = await api.GetAbsenceAttchmentAsync(id);
 
 
-            if (attachment != null)
+            if (attachment != null && attachment.AbsWorkFlows?.Ein == employeeEIN)
             {
                 var mime = attachment.FileName;
 
@@ -1183,7 +1195,7 @@ namespace OHMS.Employee.Controllers
 
             }
 
-            ViewBag.Message = "There is an error in the download process. Please try again later.";
+            TempData["CreateLeaveMsg"] = "There is an error in the download process. Please try again later.";
 
             return RedirectToAction("Index", "Absence");
 

@@ -8,6 +8,7 @@ using OHMSEmployee.Helpers;
 using OHMSEmployee.Models;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -83,7 +84,7 @@ namespace OHMS.Employee.Interface
             HttpContent content = new StringContent(string.Empty, Encoding.UTF8, "application/json");
             // The phone number travels in the query string and the body is an empty JSON string.
             // Only the status code is reported, with no parsed result.
-            HttpResponseMessage res = await employeeClient.PostAsync($"{userName}/phone?phoneNumber={phoneNumber}", content);
+            HttpResponseMessage res = await employeeClient.PostAsync($"{userName}/phone?phoneNumber={Uri.EscapeDataString(phoneNumber)}", content);
             return res.IsSuccessStatusCode;
         }
 
@@ -267,10 +268,7 @@ namespace OHMS.Employee.Interface
         {
             AddProviderViewModel model = new AddProviderViewModel();
 
-            // string.Format receives an already concatenated string with no placeholders, so it
-            // returns the text unchanged. A format call fails if that text contains braces, for
-            // example in the search term.
-            HttpResponseMessage res = await employeeClient.GetAsync(string.Format("providers?sort=" + sort + "&search=" + search + " &page=" + pageNumber + "&pageSize=" + pageSize));
+            HttpResponseMessage res = await employeeClient.GetAsync("providers?sort=" + sort + "&search=" + search + " &page=" + pageNumber + "&pageSize=" + pageSize);
             if (res.IsSuccessStatusCode)
             {
                 string stringRes = await res.Content.ReadAsStringAsync();
@@ -466,8 +464,8 @@ namespace OHMS.Employee.Interface
             , TimeSpan? startTime = null, TimeSpan? endTime = null)
         {
             ValidationResponse validationResponses = null;
-            HttpResponseMessage res = await absenceClient.GetAsync("ValidateAbsenceAvailability?EIN=" + ein + "&StartDate=" + startDate + "&EndDate="
-                + endDate + "&ApplicationGroupId=" + AppGroupId + "&AbsenceRequestId=" + AbRequestId + "&StartTime=" + startTime + "&EndTime=" + endTime);
+            HttpResponseMessage res = await absenceClient.GetAsync("ValidateAbsenceAvailability?EIN=" + ein + "&StartDate=" + startDate?.ToString(CultureInfo.InvariantCulture) + "&EndDate="
+                + endDate?.ToString(CultureInfo.InvariantCulture) + "&ApplicationGroupId=" + AppGroupId + "&AbsenceRequestId=" + AbRequestId + "&StartTime=" + startTime + "&EndTime=" + endTime);
             if (res.IsSuccessStatusCode)
             {
                 string stringRes = await res.Content.ReadAsStringAsync();
@@ -618,7 +616,7 @@ namespace OHMS.Employee.Interface
         {
             string prn = null; DateTime startTime = startDate != null ? (DateTime)startDate : DateTime.Now;
             DateTime endTime = endDate != null ? (DateTime)endDate : DateTime.Now;
-            HttpResponseMessage res = await reportClient.GetAsync("GetLeaveData?ein=" + EIN + "&prn=" + prn + "&startTime=" + startTime + "&endTime=" + endTime);
+            HttpResponseMessage res = await reportClient.GetAsync("GetLeaveData?ein=" + EIN + "&prn=" + prn + "&startTime=" + startTime.ToString(CultureInfo.InvariantCulture) + "&endTime=" + endTime.ToString(CultureInfo.InvariantCulture));
 
             List<FMLTS_atlog> data = null;
             if (res.IsSuccessStatusCode)
@@ -630,13 +628,12 @@ namespace OHMS.Employee.Interface
             return data;
         }
         /// <summary>
-        /// The path repeats "module": it reads "?module=Employee?module=" followed by the argument.
-        /// There is also a space before "&amp;type". The return value is the service's own boolean
-        /// on success and false on any failure status.
+        /// A null module is sent as "Employee". The return value is the service's own boolean on
+        /// success and false on any failure status.
         /// </summary>
         public async Task<bool> SendAbsenceEmailAsync(string module, int? status, int type, string ein, int absenceId, DateTime? start = null, DateTime? end = null, DateTime? previousend = null, int fmlid = 0, int workflowid = 0, bool partialDay = false)
         {
-            HttpResponseMessage res = await absenceemailClient.GetAsync("SendEmail?module=Employee?module=" + module + "&status=" + status + " &type=" + type + "&ein=" + ein + "&absenceId=" + absenceId + "&start=" + start + "&end=" + end + "&previousend=" + previousend + "&fmlid=" + fmlid + "&workflowid=" + workflowid + "&partialDay=" + partialDay);
+            HttpResponseMessage res = await absenceemailClient.GetAsync("SendEmail?module=" + (module ?? "Employee") + "&status=" + status + "&type=" + type + "&ein=" + ein + "&absenceId=" + absenceId + "&start=" + start?.ToString(CultureInfo.InvariantCulture) + "&end=" + end?.ToString(CultureInfo.InvariantCulture) + "&previousend=" + previousend?.ToString(CultureInfo.InvariantCulture) + "&fmlid=" + fmlid + "&workflowid=" + workflowid + "&partialDay=" + partialDay);
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();
@@ -646,12 +643,12 @@ namespace OHMS.Employee.Interface
             return false;
         }
         /// <summary>
-        /// The "?module=Employee?module=" prefix appears here as well. The alternate email is
-        /// passed through without encoding.
+        /// A null module is sent as "Employee" here as well. The alternate email is passed through
+        /// without encoding.
         /// </summary>
         public async Task<bool> SendMedRefEmailAsync(string module, int? status, string ein, int medrefId,string altemail)
         {
-            HttpResponseMessage res = await absenceemailClient.GetAsync("SendMedRefEmail?module=Employee?module=" + module + "&status=" + status + "&ein=" + ein + "&medrefId=" + medrefId+ "&alternateEmail=" + altemail);
+            HttpResponseMessage res = await absenceemailClient.GetAsync("SendMedRefEmail?module=" + (module ?? "Employee") + "&status=" + status + "&ein=" + ein + "&medrefId=" + medrefId+ "&alternateEmail=" + altemail);
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();
@@ -661,12 +658,12 @@ namespace OHMS.Employee.Interface
             return false;
         }
         /// <summary>
-        /// The values, including the callback URL, are concatenated without encoding. Any '&amp;'
-        /// or '?' inside them changes how the query is split.
+        /// The callback URL is escaped, so its own query stays inside it; the other values are
+        /// concatenated without encoding.
         /// </summary>
         internal async Task<bool> SendFMLAEmailAsync(string createdBy, string callbackUrl, string email, string fullname)
         {
-            HttpResponseMessage res = await absenceemailClient.GetAsync("SendFMLAEmail?createdBy=" + createdBy + "&email=" + email + "&fullname=" + fullname + "&callbackUrl=" + callbackUrl);
+            HttpResponseMessage res = await absenceemailClient.GetAsync("SendFMLAEmail?createdBy=" + createdBy + "&email=" + email + "&fullname=" + fullname + "&callbackUrl=" + Uri.EscapeDataString(callbackUrl));
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();

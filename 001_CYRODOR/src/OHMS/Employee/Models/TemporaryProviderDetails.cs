@@ -11,16 +11,16 @@ namespace OHMS.Employee.Models
         public string Addprovider { get; set; }
 
         [StringLength(50)]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider First Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider First Name")]
         [Required(ErrorMessage = "Please enter Provider First Name")]
         public string FirstName { get; set; } = String.Empty;
 
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider Last Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider Last Name")]
         [Required(ErrorMessage = "Please enter Provider Last Name")]
         [StringLength(50)]
         public string LastName { get; set; } = String.Empty;
 
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider Practice Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider Practice Name")]
         [Required(ErrorMessage = "Please enter Provider Practice Name")]
         [StringLength(100)]
         public string PracticeName { get; set; } = String.Empty;
@@ -29,19 +29,19 @@ namespace OHMS.Employee.Models
         [Required(ErrorMessage = "Enter a Phone No")]
         public string PhoneNo { get; set; } = String.Empty;
 
-        [RegularExpression("[0-9a-zA-Z  #.&'-,]+]*$", ErrorMessage = "Enter a valid Address")]
+        [RegularExpression("[0-9a-zA-Z  #.&',-]+$", ErrorMessage = "Enter a valid Address")]
         [Required(ErrorMessage = "Please enter Provider Address")]
         [StringLength(150)]
         public string Address { get; set; } = String.Empty;
 
 
-        [RegularExpression("[a-zA-Z  .&'-]+]*$", ErrorMessage = "Enter a valid City")]
+        [RegularExpression("[a-zA-Z  .&'-]+$", ErrorMessage = "Enter a valid City")]
         [Required(ErrorMessage = "Please enter Provider City")]
         public string City { get; set; } = String.Empty;
 
 
 
-        [RegularExpression("[a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Provider State")]
+        [RegularExpression("[a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Provider State")]
         [StringLength(30)]
         [Required]
         public string State { get; set; } = String.Empty;

@@ -147,8 +147,8 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
                     // From the first day of the start month to the last day of the end month. For
                     // example 15 Mar to 10 May draws 1 Mar to 31 May, three tables.
-                    System.DateTime CalStartDate = System.DateTime.Parse(StartDate.Month.ToString() + "/1/" + StartDate.Year.ToString());
-                    System.DateTime CalEndDate = System.DateTime.Parse(EndDate.Month.ToString() + "/" + System.DateTime.DaysInMonth(EndDate.Year, EndDate.Month).ToString() + "/" + EndDate.Year.ToString());
+                    System.DateTime CalStartDate = System.DateTime.Parse(StartDate.Month.ToString() + "/1/" + StartDate.Year.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                    System.DateTime CalEndDate = System.DateTime.Parse(EndDate.Month.ToString() + "/" + System.DateTime.DaysInMonth(EndDate.Year, EndDate.Month).ToString() + "/" + EndDate.Year.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
                     sb.Append(@"<tr>");
                     while (CalStartDate <= CalEndDate)

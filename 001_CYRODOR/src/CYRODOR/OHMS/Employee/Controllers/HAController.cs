@@ -57,7 +57,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 		[HttpGet]
 		public async Task<IActionResult> IndexPaged(string sort,int page)
 		{
-			ELDashboardListViewModel model1 = await EmployeeHALeaveRequestsAsync("AbsenceCaseId desc", pageSize, page);
+			ELDashboardListViewModel model1 = await EmployeeHALeaveRequestsAsync(string.IsNullOrEmpty(sort) ? "AbsenceCaseId desc" : sort, pageSize, page);
 			return PartialView("HADashboard", model1);
 		}
 
@@ -89,13 +89,19 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			return PartialView("_AbsenceHistory", historyList);
 		}
 
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public async Task<ActionResult> CancelAbsenceRequest(int type,string ein,int id)
 		{
+			if ((await api.GetAbsenceRequestDetailsAsync(id))?.Ein != employeeEIN)
+			{
+				return NotFound();
+			}
 			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, 9);
 			HttpResponseMessage resultCurrent = result;
 			if (resultCurrent.IsSuccessStatusCode)
 			{
-				var emailResult = await api.SendAbsenceEmailAsync(null, 3, type, ein, id);
+				var emailResult = await api.SendAbsenceEmailAsync(null, 3, type, employeeEIN, id);
 				if (emailResult)
 				{
 					TempData["CreateLeaveMsg"] = "H&A Request Cancelled. Email Sent.";
@@ -112,8 +118,14 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			return RedirectToAction("Index", "HA");
 		}
 
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public async Task<ActionResult> SendCancelAbsenceRequest(int id)
 		{
+			if ((await api.GetAbsenceRequestDetailsAsync(id))?.Ein != employeeEIN)
+			{
+				return NotFound();
+			}
 			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, 10);
 			HttpResponseMessage resultCurrent = result;
 			if (resultCurrent.IsSuccessStatusCode)
@@ -345,6 +357,10 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			if (id > 0)
 			{
 				var requestDetail = await api.GetAbsenceRequestDetailsAsync(id,workflowId);
+				if (requestDetail == null)
+				{
+					return RedirectToAction("Index", "HA");
+				}
 				model = mapper.Map<HALRequestViewModel>(requestDetail);
 				GetViewModelFromDomainModel(model, requestDetail);
 				if (requestDetail.AbsenceDetails.Count > 0)
@@ -492,7 +508,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 		public async Task<IActionResult> ViewCaseAttachment(int id)
 		{
 			AbsWorkFlowAttachment attachment = await api.GetAbsenceAttchmentAsync(id);
-			if (attachment != null)
+			if (attachment != null && attachment.AbsWorkFlows?.Ein == employeeEIN)
 			{
 				string fileName = attachment.FileName;
 				string mimeType = MimeTypes.GetMimeType(fileName);
@@ -506,7 +522,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			}
 			else
 			{
-				ViewBag.Message = "There is an error in the download process. Please try again later.";
+				TempData["CreateLeaveMsg"] = "There is an error in the download process. Please try again later.";
 				return RedirectToAction("Index", "Absence");
 			}
 		}
@@ -552,7 +568,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 							beginDate = tempBeginDate = tempEndDate;
 						}
 					}
-					validateLeaveResponse.AbsenceHours += (validateLeaveResponse.ApplicationGroupId == 5) ? ((item2.StatusCode == 107) ? 8 : 0) : item2.AbsenceHours;
+					validateLeaveResponse.AbsenceHours += (item2.ApplicationGroupId == 5) ? ((item2.StatusCode == 107) ? 8 : 0) : item2.AbsenceHours;
 						
 				}
 				if (beginDate != default(DateOnly) && tempBeginDate != default(DateOnly))

@@ -18,11 +18,11 @@ namespace CYRODOR.OHMS.Employee.Models
         public int ApplicationGroupId { get; set; }
 
         [Required(ErrorMessage = "StartDate is required")]
-        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:mm/ddyyyy}")]
+        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:MM/dd/yyyy}")]
         public DateTime? StartDate { get; set; }
 
         [Required(ErrorMessage = "EndDate is required")]
-        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:mm/dd/yyyy}")]
+        [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:MM/dd/yyyy}")]
         public DateTime? EndDate { get; set; }
 
         public bool CanEditEndDate { get; set; } = true;

@@ -158,12 +158,12 @@ namespace CYRODOR.OHMS.Employee.Models
         /// digits, spaces and . &amp; ' -.
         /// </summary>
         [StringLength(50, ErrorMessage = "Dependent First Name cannot exceed 50 charcters")]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent First Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent First Name")]
         [Required(ErrorMessage = "Please enter Dependent First Name")]
         public string DependentFirst_Name { get; set; }
 
         [StringLength(50, ErrorMessage = "Dependent Last Name cannot exceed 50 characters")]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent Last Name")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent Last Name")]
         [Required(ErrorMessage = "Please enter Dependent Last Name")]
         public string DependentLast_Name { get; set; }
         
@@ -207,22 +207,22 @@ namespace CYRODOR.OHMS.Employee.Models
         /// field that is posted.
         /// </summary>
         [StringLength(50)]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent First Name for Military Family(Exigency) Leave")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent First Name for Military Family(Exigency) Leave")]
         [Required(ErrorMessage = "Please enter Dependent First Name for Military Family(Exigency) Leave")]
         public string MFamilyDependentFirst_Name { get; set; }
 
         [StringLength(50)]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent Last Name for Military Family(Exigency) Leave")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent Last Name for Military Family(Exigency) Leave")]
         [Required(ErrorMessage = "Please enter Dependent Last Name for Military Family(Exigency) Leave")]
         public string MFamilyDependentLast_Name { get; set; }
 
         [StringLength(50)]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent First Name for Military Care Giver Leave")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent First Name for Military Care Giver Leave")]
         [Required(ErrorMessage = "Please enter Dependent First Name for Military Care Giver Leave")]
         public string MCareDependentFirst_Name { get; set; }
 
         [StringLength(50)]
-        [RegularExpression("[0-9a-zA-Z  .&'-]+]*$", ErrorMessage = "Invalid Dependent Last Name for Military Care Giver Leave")]
+        [RegularExpression("[0-9a-zA-Z  .&'-]+$", ErrorMessage = "Invalid Dependent Last Name for Military Care Giver Leave")]
         [Required(ErrorMessage = "Please enter Dependent Last Name for Military Care Giver Leave")]
         public string MCareDependentLast_Name { get; set; }
     }

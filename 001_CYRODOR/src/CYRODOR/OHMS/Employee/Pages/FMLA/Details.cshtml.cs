@@ -21,7 +21,7 @@ namespace CYRODOR.OHMS.Employee.Pages.FMLA
             referenceModel = referenceViewModel;
         }
 
-        [BindProperty]
+        [BindProperty(SupportsGet = true)]
         public LeaveRequestDTO LeaveRequest { get; set; }
         [BindProperty]
         public EmployeeLeaveCaseNoteDTO EmployeeLeaveCaseNote { get; set; }
@@ -41,7 +41,7 @@ namespace CYRODOR.OHMS.Employee.Pages.FMLA
             catch (Exception e)
             {
                 new Logger().LogError(typeof(DetailsModel).Name, "OnGET", e.Message);
-                return Page();
+                return StatusCode(500);
             }           
         }
         public async Task<IActionResult> OnGetCaseNoteView()
