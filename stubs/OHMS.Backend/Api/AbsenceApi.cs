@@ -160,8 +160,8 @@ public static class AbsenceApi
             {
                 // The file comes with its workflow's owner, as the portal checks it against the
                 // signed-in employee.
-                var owner = absences.FirstOrDefault(a => a.AbsWorkFlow != null && a.AbsWorkFlow.AbsWorkFlowAttachments.Any(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId));
-                var file = owner?.AbsWorkFlow.AbsWorkFlowAttachments.First(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId);
+                var file = Attachments().FirstOrDefault(f => f.AbsWorkFlowAttachmentId == sickLeaveAttachmentId);
+                var owner = absences.FirstOrDefault(a => a.AbsWorkFlow?.AbsWorkFlowAttachments.Contains(file) == true);
                 return file == null ? Results.NotFound() : Results.Ok(new AbsWorkFlowAttachment
                 {
                     AbsWorkFlowAttachmentId = file.AbsWorkFlowAttachmentId,
