@@ -412,7 +412,7 @@ namespace OHMS.Employee.Controllers
         /// <param name="model"></param>
         public async Task<bool> ValidateLeaveAvailabilityAsync(BaseAbsenceViewModel model)
         {
-            ValidationResponse response = await api.OvelapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId,
+            ValidationResponse response = await api.OverlapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId,
                 model.AbsenceRequestId, model.partialdayStartTime?.TimeOfDay, model.partialdayEndTime?.TimeOfDay);
 
             if (response != null)
@@ -485,10 +485,8 @@ namespace OHMS.Employee.Controllers
                 DateOnly CurrentLeaveDate = new DateOnly();
                 string DocumentationDueDate = string.Empty;
                 bool stateFormBreak = false;
-                bool TechnicalDateExceptionBreak = false;
                 foreach (var record in ValidateResponeFromSP.Where(a => a.LeaveDescription == AppGroup && a.NewOldRequest == "New").OrderBy(a => a.LeaveStartDate))
                 {
-                    TechnicalDateExceptionBreak = false;
                     stateFormBreak = false;
 
                     if (FIRSTRECORD)
@@ -567,26 +565,24 @@ namespace OHMS.Employee.Controllers
                 DateOnly StartDate = new DateOnly();
                 DateOnly EndDate = new DateOnly();
                 DateOnly CurrentLeaveDate = new DateOnly();
-                string DocumentationDueDate = string.Empty;
-                bool stateFormBreak = false;
                 bool IsPartialDate = false;
                 decimal absenceHours = new decimal();
                 string leaveType = string.Empty;
                 switch(ApplicationGroupId)
                 {
-                    case 1:
+                    case (int)Constants.ApplicationGroups.SickLeave:
                         leaveType = "Sick Leave";
                         break;
-                    case 2:
+                    case (int)Constants.ApplicationGroups.FMLA:
                         leaveType = "FMLA";
                         break;
-                    case 3:
+                    case (int)Constants.ApplicationGroups.Personal:
                         leaveType = "Personal";
                         break;
                     case 4:
                         leaveType = "H & A";
                         break;
-                    case 5:
+                    case (int)Constants.ApplicationGroups.DaysOff:
                         leaveType = "Days off";
                         break;
                     case 6:
@@ -598,7 +594,6 @@ namespace OHMS.Employee.Controllers
                 }
                 foreach (var record in absenceDetails.Where(a => a.ApplicationGroupId == ApplicationGroupId).OrderBy(a => a.LeaveStartDate))
                 {
-                    stateFormBreak = false;
                     IsPartialDate = ((record.LeaveStartTime != null) && (record.LeaveEndTime != null)) ? true : false;
 
                     if (FIRSTRECORD)
@@ -672,8 +667,7 @@ namespace OHMS.Employee.Controllers
 
                 if (request.AbsenceDetails.Count > 0)
                 {
-                    var FormatDetails = CustomDataFormatEdit(request.AbsenceDetails.ToList());
-                    model.AbsenceDayDetailsOnEdit = FormatDetails;
+                    model.AbsenceDayDetailsOnEdit = CustomDataFormatEdit(request.AbsenceDetails.ToList());
                 }
 
             }
@@ -703,7 +697,7 @@ namespace OHMS.Employee.Controllers
 
                 // We need start date and end date details when it is a csae edit
                 // so that we can make sure that there is no overlapping leaves
-                if (model.AbsenceRequestId > (int)Constants.DefaultPrimaryKeyValue)
+                if (model.AbsenceRequestId > Constants.DefaultPrimaryKeyValue)
                 {
                     AbsenceRequest request = await api.GetAbsenceRequestDetailsAsync(model.AbsenceRequestId,0);
                     model.AbsenceDayDetailsOnEdit = request.AbsenceDetails;
@@ -729,7 +723,7 @@ namespace OHMS.Employee.Controllers
             int? id = await api.SaveAbsenceAsync(model.dtoApiModel);
 
                 // All good, save was successfull.
-                if (id > (int)Constants.DefaultPrimaryKeyValue)
+                if (id > Constants.DefaultPrimaryKeyValue)
                 {
                     bool IsPartialDate = false;
 
@@ -807,8 +801,7 @@ namespace OHMS.Employee.Controllers
 
                 if (request.AbsenceDetails.Count > 0)
                 {
-                    var FormatDetails = CustomDataFormatEdit(request.AbsenceDetails.ToList());
-                    model.AbsenceDayDetailsOnEdit = FormatDetails;
+                    model.AbsenceDayDetailsOnEdit = CustomDataFormatEdit(request.AbsenceDetails.ToList());
                 }
 
                 // Set the user selected FMLR case derails
@@ -853,7 +846,7 @@ namespace OHMS.Employee.Controllers
 
                 // We need start date and end date details when it is a csae edit
                 // so that we can make sure that there is no overlapping leaves
-                if (model.AbsenceRequestId > (int)Constants.DefaultPrimaryKeyValue)
+                if (model.AbsenceRequestId > Constants.DefaultPrimaryKeyValue)
                 {
                     AbsenceRequest request = await api.GetAbsenceRequestDetailsAsync(model.AbsenceRequestId,0);
                     model.AbsenceDayDetailsOnEdit = request.AbsenceDetails;
@@ -880,7 +873,7 @@ namespace OHMS.Employee.Controllers
             int? id = await api.SaveAbsenceAsync(model.dtoApiModel);
 
             // All good, save was successfull.
-            if (id > (int)Constants.DefaultPrimaryKeyValue)
+            if (id > Constants.DefaultPrimaryKeyValue)
             {
                 bool IsPartialDate = false;
 
@@ -958,7 +951,7 @@ namespace OHMS.Employee.Controllers
                 }
                 
                 // silently change FMLA Leave Type to FMLA Military Caregiver for those who selected FMLA Military (d/t opposite processing in database)
-                if (model.SelectedLeaveType == 6) {
+                if (model.SelectedLeaveType == (int)ReasonConstant.Military) {
                     model.ApplicationGroupId = 6;
                 }
             }
@@ -976,7 +969,7 @@ namespace OHMS.Employee.Controllers
                 ModelState.Clear();
             }
             SLRequestViewModel model = new SLRequestViewModel();
-            if (id > (int)Constants.DefaultPrimaryKeyValue)
+            if (id > Constants.DefaultPrimaryKeyValue)
             {
                 AbsenceRequest request = await api.GetAbsenceRequestDetailsAsync(id,workflowId);
                 model = mapper.Map<SLRequestViewModel>(request);
@@ -984,8 +977,7 @@ namespace OHMS.Employee.Controllers
 
                 if (request.AbsenceDetails.Count > 0)
                 {
-                    var FormatDetails = CustomDataFormatEdit(request.AbsenceDetails.ToList());
-                    model.AbsenceDayDetailsOnEdit = FormatDetails;
+                    model.AbsenceDayDetailsOnEdit = CustomDataFormatEdit(request.AbsenceDetails.ToList());
                 }
 
                 if (model.IsWorkFlow)
@@ -1029,7 +1021,7 @@ namespace OHMS.Employee.Controllers
 
                 // We need start date and end date details when it is a csae edit
                 // so that we can make sure that there is no overlapping leaves
-                if (model.AbsenceRequestId > (int)Constants.DefaultPrimaryKeyValue)
+                if (model.AbsenceRequestId > Constants.DefaultPrimaryKeyValue)
                 {
                     AbsenceRequest request = await api.GetAbsenceRequestDetailsAsync(model.AbsenceRequestId, model.AbsworkFlowId);
                     model.AbsenceDayDetailsOnEdit = request.AbsenceDetails;
@@ -1070,11 +1062,11 @@ namespace OHMS.Employee.Controllers
 
                 model.dtoApiModel.AbsWorkflowAttachment = CopyAttachmentsIntoModel(model.WFModel);
 
-                int? analysisID = await api.SaveAbsenceAsync(model.dtoApiModel);
+                int? id = await api.SaveAbsenceAsync(model.dtoApiModel);
 
 
                 // All good, save was successfull.
-                if (analysisID > (int)Constants.DefaultPrimaryKeyValue)
+                if (id > Constants.DefaultPrimaryKeyValue)
                 {
                     bool IsPartialDate = false;
 
@@ -1095,7 +1087,7 @@ namespace OHMS.Employee.Controllers
                         if (model.PreviousEndDate != model.EndDate)
                         {
                             var IsEmailSent = await api.SendAbsenceEmailAsync(null,(int)Constants.EmailAbsTypeEnums.ModifyAbsence,(int)Constants.ApplicationGroups.SickLeave, 
-                                            employeeEIN, analysisID.GetValueOrDefault(),StartDate, EndDate, model.PreviousEndDate, 0, analysisID.GetValueOrDefault(), false);
+                                            employeeEIN, id.GetValueOrDefault(),StartDate, EndDate, model.PreviousEndDate, 0, id.GetValueOrDefault(), false);
                             if (IsEmailSent)
                             {
                                 TempData["CreateLeaveMsg"] =
@@ -1117,8 +1109,8 @@ namespace OHMS.Employee.Controllers
                     else
                     {
                         var IsEmailSent = await api.SendAbsenceEmailAsync(null,(int)Constants.EmailAbsTypeEnums.CreateNewAbsence,
-                                    model.ApplicationGroupId, employeeEIN, analysisID.GetValueOrDefault(), StartDate,
-                                    EndDate, null, 0,  analysisID.GetValueOrDefault(), IsPartialDate );
+                                    model.ApplicationGroupId, employeeEIN, id.GetValueOrDefault(), StartDate,
+                                    EndDate, null, 0,  id.GetValueOrDefault(), IsPartialDate );
 
                         if (IsEmailSent)
                         {
@@ -1147,8 +1139,7 @@ namespace OHMS.Employee.Controllers
                     model.IsPreviousWorkflow = model.IsWorkFlow;
                     if (request.AbsenceDetails.Count > 0)
                     {
-                        var FormatDetails = CustomDataFormatEdit(request.AbsenceDetails.ToList());
-                        model.AbsenceDayDetailsOnEdit = FormatDetails;
+                        model.AbsenceDayDetailsOnEdit = CustomDataFormatEdit(request.AbsenceDetails.ToList());
                     }
 
                     return View("CreateSickLeave_2", model);
@@ -1173,19 +1164,19 @@ namespace OHMS.Employee.Controllers
         {
 
 
-            AbsWorkFlowAttachment attachment = await api.GetAbsenceAttchmentAsync(id);
+            AbsWorkFlowAttachment attachment = await api.GetAbsenceAttachmentAsync(id);
 
 
             if (attachment != null && attachment.AbsWorkFlows?.Ein == employeeEIN)
             {
-                var mime = attachment.FileName;
+                var fileName = attachment.FileName;
 
-                var type = MimeTypes.GetMimeType(mime);
+                var type = MimeTypes.GetMimeType(fileName);
 
 
                 var cd = new ContentDisposition
                 {
-                    FileName = mime,
+                    FileName = fileName,
                     Inline = false,  // false = prompt the user for downloading;  true = browser to try to show the file inline
                 };
                 Response.Headers.Add("Content-Disposition", cd.ToString());
@@ -1198,10 +1189,10 @@ namespace OHMS.Employee.Controllers
             TempData["CreateLeaveMsg"] = "There is an error in the download process. Please try again later.";
 
             return RedirectToAction("Index", "Absence");
-
-            #endregion
         }
-    }
-    #endregion
 
+        #endregion
+
+        #endregion
+    }
 }

@@ -278,9 +278,9 @@ namespace OHMS.Employee.Interface
                 var providerDashboardDTOResult = JsonConvert.DeserializeObject<IEnumerable<ProviderDetailsDTO>>(stringRes);
                 // StaticPagedList wraps one server-side page with the server's totals. For
                 // example, 10 items with page 3, page size 10 and a total of 95 report 10 pages.
-                var ab = new StaticPagedList<ProviderDetailsDTO>(providerDashboardDTOResult, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
+                var providerList = new StaticPagedList<ProviderDetailsDTO>(providerDashboardDTOResult, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
                 model.ProviderSearch.PagingInfo = pagingInfo;
-                model.ProviderSearch.ProviderList = ab;
+                model.ProviderSearch.ProviderList = providerList;
             }
 
             return model;
@@ -292,8 +292,7 @@ namespace OHMS.Employee.Interface
         {
             var jsonString = JsonConvert.SerializeObject(fml);
             HttpContent jsonBody = new StringContent(jsonString, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = await employeeClient.PostAsync("createleaverequest", jsonBody);
-            return res;
+            return await employeeClient.PostAsync("createleaverequest", jsonBody);
         }
         /// <summary>
         /// Returns an empty list on failure. On success the result is whatever the body
@@ -307,8 +306,7 @@ namespace OHMS.Employee.Interface
             if (res.IsSuccessStatusCode)
             {
                 string stringRes = await res.Content.ReadAsStringAsync();
-                var resourcesDetailResult = JsonConvert.DeserializeObject<List<ResourceDetail>>(stringRes);
-                resourcedetails = resourcesDetailResult;
+                resourcedetails = JsonConvert.DeserializeObject<List<ResourceDetail>>(stringRes);
             }
 
             return resourcedetails;
@@ -334,18 +332,14 @@ namespace OHMS.Employee.Interface
         /// </summary>
         public HttpResponseMessage AddFMLAttachment(StringContent stringContent)
         {
-            HttpResponseMessage res = null;
-            res = adminClient.PostAsync("createattachment", stringContent).Result;
-            return res;
+            return adminClient.PostAsync("createattachment", stringContent).Result;
         }
         /// <summary>
         /// Returns the raw response so the caller can stream or read the attachment bytes itself.
         /// </summary>
         public HttpResponseMessage GetFMLAttachment(int id)
         {
-            HttpResponseMessage res = null;
-            res = adminClient.GetAsync("getattachment?caseAttachmentId=" + id).Result;
-            return res;
+            return adminClient.GetAsync("getattachment?caseAttachmentId=" + id).Result;
         }
 
         /// <summary>
@@ -396,8 +390,6 @@ namespace OHMS.Employee.Interface
                 PagingInfo pagingInfo = HeaderParser.FindAndParsePagingInfo(res.Headers);
                 var notificationDetailsResult = JsonConvert.DeserializeObject<IEnumerable<Notification>>(stringRes);
                 var notificationListResult = new StaticPagedList<Notification>(notificationDetailsResult, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
-                // The same body is deserialized a second time into a list that is then never read.
-                var notifResult = JsonConvert.DeserializeObject<List<Notification>>(stringRes);
                 model.PagingInfo = pagingInfo;
                 model.NotificationList = notificationListResult;
                 // Counts unread items on the current page only, not across every page the user
@@ -413,8 +405,7 @@ namespace OHMS.Employee.Interface
         {
             var jsonString = JsonConvert.SerializeObject(vMNotification.Notification);
             HttpContent jsonBody = new StringContent(jsonString, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = await notificationClient.PostAsync("sendnotification", jsonBody);
-            return res;
+            return await notificationClient.PostAsync("sendnotification", jsonBody);
         }
 
         public async Task<List<NotificationAttachment>> GetNotificationAttachmentsAsync(int notificationid)
@@ -460,7 +451,7 @@ namespace OHMS.Employee.Interface
         /// Validates the requested dates against existing absences.
         /// </summary>
         /// <returns>returns the ValidationResponses</returns>
-        internal async Task<ValidationResponse> OvelapDateValidationAsync(string ein, DateTime? startDate, DateTime? endDate, int AppGroupId, int AbRequestId = 0
+        internal async Task<ValidationResponse> OverlapDateValidationAsync(string ein, DateTime? startDate, DateTime? endDate, int AppGroupId, int AbRequestId = 0
             , TimeSpan? startTime = null, TimeSpan? endTime = null)
         {
             ValidationResponse validationResponses = null;
@@ -502,12 +493,12 @@ namespace OHMS.Employee.Interface
 
             return leaveTypes;
         }
-        public async Task<List<LRDashboardDetails>> GetActiveFMLACasesAsync(string name)
+        public async Task<List<LRDashboardDetails>> GetActiveFMLACasesAsync(string ein)
         {
             List<LRDashboardDetails> activeFMLs = null;
 
-            // Sorting is fixed to leave id descending. The name argument is sent as the EIN.
-            HttpResponseMessage res = await absenceClient.GetAsync("FMLAActiveLeaveRequest?ein=" + name + "&sort=leaveid desc");
+            // Sorting is fixed to leave id descending.
+            HttpResponseMessage res = await absenceClient.GetAsync("FMLAActiveLeaveRequest?ein=" + ein + "&sort=leaveid desc");
             if (res.IsSuccessStatusCode)
             {
                 string stringRes = await res.Content.ReadAsStringAsync();
@@ -548,10 +539,10 @@ namespace OHMS.Employee.Interface
             {
                 string responsestring = await response.Content.ReadAsStringAsync();
                 PagingInfo pagingInfo = HeaderParser.FindAndParsePagingInfo(response.Headers);
-                var FMLCaseList = JsonConvert.DeserializeObject<IEnumerable<AbsenceEmployeeDashboardDTO>>(responsestring);
-                var SearchList = new StaticPagedList<AbsenceEmployeeDashboardDTO>(FMLCaseList, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
+                var absenceList = JsonConvert.DeserializeObject<IEnumerable<AbsenceEmployeeDashboardDTO>>(responsestring);
+                var searchList = new StaticPagedList<AbsenceEmployeeDashboardDTO>(absenceList, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
                 model.PagingInfo = pagingInfo;
-                model.LeaveRequestList = SearchList;
+                model.LeaveRequestList = searchList;
             }
 
             return model;
@@ -577,8 +568,7 @@ namespace OHMS.Employee.Interface
         /// </summary>
         internal async Task<HttpResponseMessage> UpdateAbsenceCaseStatusAsync(string name, int id, int status)
         {
-            HttpResponseMessage res = await absenceClient.GetAsync("UpdateAbsenceStatus?id=" + id + "&userName=" + name + "&status=" + status);
-            return res;
+            return await absenceClient.GetAsync("UpdateAbsenceStatus?id=" + id + "&userName=" + name + "&status=" + status);
         }
         /// <summary>
         /// AbsenceId is set even when the call fails, so the view can still identify the absence
@@ -596,7 +586,7 @@ namespace OHMS.Employee.Interface
             history.AbsenceId = id;
             return history;
         }
-        internal async Task<AbsWorkFlowAttachment> GetAbsenceAttchmentAsync(int id)
+        internal async Task<AbsWorkFlowAttachment> GetAbsenceAttachmentAsync(int id)
         {
             AbsWorkFlowAttachment attachment = null;
             HttpResponseMessage res = await absenceClient.GetAsync("GetSickLeaveAttachment?sickLeaveAttachmentId=" + id);
@@ -614,8 +604,9 @@ namespace OHMS.Employee.Interface
         /// </summary>
         public async Task<List<FMLTS_atlog>> GetLeaveDataAsync(string EIN, DateTime? startDate, DateTime? endDate)
         {
-            string prn = null; DateTime startTime = startDate != null ? (DateTime)startDate : DateTime.Now;
-            DateTime endTime = endDate != null ? (DateTime)endDate : DateTime.Now;
+            string prn = null;
+            DateTime startTime = startDate ?? DateTime.Now;
+            DateTime endTime = endDate ?? DateTime.Now;
             HttpResponseMessage res = await reportClient.GetAsync("GetLeaveData?ein=" + EIN + "&prn=" + prn + "&startTime=" + startTime.ToString(CultureInfo.InvariantCulture) + "&endTime=" + endTime.ToString(CultureInfo.InvariantCulture));
 
             List<FMLTS_atlog> data = null;
@@ -637,8 +628,7 @@ namespace OHMS.Employee.Interface
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();
-                bool resultEmailFlag = JsonConvert.DeserializeObject<bool>(results);
-                return resultEmailFlag;
+                return JsonConvert.DeserializeObject<bool>(results);
             }
             return false;
         }
@@ -652,8 +642,7 @@ namespace OHMS.Employee.Interface
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();
-                bool resultEmailFlag = JsonConvert.DeserializeObject<bool>(results);
-                return resultEmailFlag;
+                return JsonConvert.DeserializeObject<bool>(results);
             }
             return false;
         }
@@ -667,8 +656,7 @@ namespace OHMS.Employee.Interface
             if (res.IsSuccessStatusCode)
             {
                 string results = await res.Content.ReadAsStringAsync();
-                bool resultEmailFlag = JsonConvert.DeserializeObject<bool>(results);
-                return resultEmailFlag;
+                return JsonConvert.DeserializeObject<bool>(results);
             }
             return false;
         }
@@ -683,15 +671,15 @@ namespace OHMS.Employee.Interface
             {
                 string responsestring = await response.Content.ReadAsStringAsync();
                 PagingInfo pagingInfo = HeaderParser.FindAndParsePagingInfo(response.Headers);
-                var FMLCaseList = JsonConvert.DeserializeObject<IEnumerable<MedRefEmployeeDashboardDTO>>(responsestring);
-                var SearchList = new StaticPagedList<MedRefEmployeeDashboardDTO>(FMLCaseList, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
+                var medRefList = JsonConvert.DeserializeObject<IEnumerable<MedRefEmployeeDashboardDTO>>(responsestring);
+                var searchList = new StaticPagedList<MedRefEmployeeDashboardDTO>(medRefList, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
                 model.PagingInfo = pagingInfo;
-                model.MedRefRequestList = SearchList;
+                model.MedRefRequestList = searchList;
             }
             return model;
         }
 
-        public async Task<IEnumerable<MedRefQuestion>> GetMedRefQuestionssAsync()
+        public async Task<IEnumerable<MedRefQuestion>> GetMedRefQuestionsAsync()
         {
             IEnumerable<MedRefQuestion> medRefQuestions = null;
             // The role id is fixed at 7 for this request.
@@ -709,9 +697,7 @@ namespace OHMS.Employee.Interface
         /// </summary>
         public HttpResponseMessage GetMedRefAttachment(int id)
         {
-            HttpResponseMessage res = null;
-            res = medrefClient.GetAsync("getmedrefattachment?caseAttachmentId=" + id).Result;
-            return res;
+            return medrefClient.GetAsync("getmedrefattachment?caseAttachmentId=" + id).Result;
         }
 
         /// <summary>
@@ -734,9 +720,7 @@ namespace OHMS.Employee.Interface
         /// </summary>
         public HttpResponseMessage AddMedRefAttachment(StringContent stringContent)
         {
-            HttpResponseMessage res = null;
-            res = medrefClient.PostAsync("createmedrefattachment", stringContent).Result;
-            return res;
+            return medrefClient.PostAsync("createmedrefattachment", stringContent).Result;
         }
 
         /// <summary>

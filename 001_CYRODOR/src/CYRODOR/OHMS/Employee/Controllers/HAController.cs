@@ -7,6 +7,7 @@ using CYRODOR.OHMS.Domain.Common;
 using CYRODOR.OHMS.Domain.DTO;
 using CYRODOR.OHMS.Domain.Entities;
 using CYRODOR.OHMS.Domain.Entities.SickLeave;
+using CYRODOR.OHMS.Domain.Enum;
 using CYRODOR.OHMS.Employee.Models;
 using Newtonsoft.Json.Linq;
 using OHMS.Employee.Controllers;
@@ -50,23 +51,22 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
 		public async Task<IActionResult> IndexFilter(ELDashboardListViewModel model)
 		{
-			ELDashboardListViewModel model1 = await EmployeeHALeaveRequestsAsync("AbsenceCaseId desc", pageSize, 1);
-			return View("Index", model1);
+			ELDashboardListViewModel newModel = await EmployeeHALeaveRequestsAsync("AbsenceCaseId desc", pageSize, 1);
+			return View("Index", newModel);
 		}
 
 		[HttpGet]
 		public async Task<IActionResult> IndexPaged(string sort,int page)
 		{
-			ELDashboardListViewModel model1 = await EmployeeHALeaveRequestsAsync(string.IsNullOrEmpty(sort) ? "AbsenceCaseId desc" : sort, pageSize, page);
-			return PartialView("HADashboard", model1);
+			ELDashboardListViewModel newModel = await EmployeeHALeaveRequestsAsync(string.IsNullOrEmpty(sort) ? "AbsenceCaseId desc" : sort, pageSize, page);
+			return PartialView("HADashboard", newModel);
 		}
 
 		public async Task<ELDashboardListViewModel> EmployeeHALeaveRequestsAsync(string sort, string pageSize, int page)
 		{
 			int defaultPageIndex = page > 0 ? page : 1;
 			var convertPageSize = Convert.ToInt32(pageSize);
-			ELDashboardListViewModel taRequests = await api.GetPagedAbsenceLeavesAsync(employeeEIN, 4, sort, defaultPageIndex, convertPageSize);
-			return taRequests;
+			return await api.GetPagedAbsenceLeavesAsync(employeeEIN, 4, sort, defaultPageIndex, convertPageSize);
 		}
 
 		public async Task<ActionResult> ShowAbsenceDetails(int id, int workflowId = 0)
@@ -97,11 +97,10 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			{
 				return NotFound();
 			}
-			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, 9);
-			HttpResponseMessage resultCurrent = result;
-			if (resultCurrent.IsSuccessStatusCode)
+			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, (int)Constants.AbsenceCaseStatuses.Cancelled);
+			if (result.IsSuccessStatusCode)
 			{
-				var emailResult = await api.SendAbsenceEmailAsync(null, 3, type, employeeEIN, id);
+				var emailResult = await api.SendAbsenceEmailAsync(null, (int)Constants.EmailAbsTypeEnums.CancelAbsence, type, employeeEIN, id);
 				if (emailResult)
 				{
 					TempData["CreateLeaveMsg"] = "H&A Request Cancelled. Email Sent.";
@@ -126,9 +125,8 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			{
 				return NotFound();
 			}
-			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, 10);
-			HttpResponseMessage resultCurrent = result;
-			if (resultCurrent.IsSuccessStatusCode)
+			var result = await api.UpdateAbsenceCaseStatusAsync(employeeName, id, (int)Constants.AbsenceCaseStatuses.CancelRequested);
+			if (result.IsSuccessStatusCode)
 			{
 				TempData["CreateLeaveMsg"] = "Cancel Request Sent to Admin.";
 			}
@@ -237,10 +235,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
 		public ActionResult CreateHALeave()
 		{
-			HALRequestViewModel model = new HALRequestViewModel
-			{
-
-			};
+			HALRequestViewModel model = new HALRequestViewModel();
 			return View("CreateHALeave", model);
 		}
 
@@ -255,10 +250,10 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
 			//Availability Validation
 			model.HACaseMessage = "";
-			ValidationResponse response = await api.OvelapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId);
+			ValidationResponse response = await api.OverlapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId);
 			if (response != null)
 			{
-				if (response.StatusCode != 200)
+				if (response.StatusCode != (int)Constants.ValidationStatusCode.PermissionNotNeeded)
 				{
 					if (response.StatusCode == 100)
 					{
@@ -320,8 +315,8 @@ namespace CYRODOR.OHMS.Employee.Controllers
 				{
 					halApiModel = mapper.Map<AbsenceRequestDTO>(model);
 				}
-				halApiModel.LeaveSourceId = 1;
-				halApiModel.AbsenceCaseStatusId = 1;
+				halApiModel.LeaveSourceId = (int)LeaveSourceEnum.Employee;
+				halApiModel.AbsenceCaseStatusId = (int)AbsenceCaseStatusEnum.EmployeeSubmitted;
 				halApiModel.Ein = employeeEIN;
 				halApiModel.CreatedBy = employeeName;
 				halApiModel.CreatedDate = DateTime.Now;
@@ -332,7 +327,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 				if (saveAbsenceId > 0)
 				{
 					TempData["Title"] = "H&A Leave Submitted";
-					var emailResult = await api.SendAbsenceEmailAsync(null, 1, 4, halApiModel.Ein, saveAbsenceId ?? 0, halApiModel.StartDate, halApiModel.EndDate, null, halApiModel.AbsenceRequestId);
+					var emailResult = await api.SendAbsenceEmailAsync(null, (int)Constants.EmailAbsTypeEnums.CreateNewAbsence, 4, halApiModel.Ein, saveAbsenceId ?? 0, halApiModel.StartDate, halApiModel.EndDate, null, halApiModel.AbsenceRequestId);
 					if (emailResult)
 					{
 						TempData["CreateLeaveMsg"] = "H&A Leave has been submitted and sent to admin review. Email Sent.";
@@ -365,8 +360,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 				GetViewModelFromDomainModel(model, requestDetail);
 				if (requestDetail.AbsenceDetails.Count > 0)
 				{
-					var AbsenceDayDetailsOnEdit = CustomDataFormatEdit(requestDetail.AbsenceDetails.ToList());
-					model.AbsenceDayDetailsOnEdit = AbsenceDayDetailsOnEdit;
+					model.AbsenceDayDetailsOnEdit = CustomDataFormatEdit(requestDetail.AbsenceDetails.ToList());
 				}
 				model.StatusDesc = requestDetail.AbsenceCaseStatuses.StatusDesc;
 				model.ShowSubmitButton = false;
@@ -464,22 +458,22 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			ValidateAttachments(model.WFModel);
 			if (ModelState.IsValid)
 			{
-				AbsenceRequestDTO slApiModel = new AbsenceRequestDTO();
+				AbsenceRequestDTO halApiModel = new AbsenceRequestDTO();
                 if (model != null)
 				{
-					slApiModel = mapper.Map<AbsenceRequestDTO>(model);
+					halApiModel = mapper.Map<AbsenceRequestDTO>(model);
 				}
-				slApiModel.ModifiedBy = employeeName;
-				slApiModel.ModifiedDate = DateTime.Now;
-				slApiModel.AbsWorkflowAttachment = CopyAttachmentsIntoModel(model.WFModel);
-				int? saveAbsenceId = await api.SaveAbsenceAsync(slApiModel);
+				halApiModel.ModifiedBy = employeeName;
+				halApiModel.ModifiedDate = DateTime.Now;
+				halApiModel.AbsWorkflowAttachment = CopyAttachmentsIntoModel(model.WFModel);
+				int? saveAbsenceId = await api.SaveAbsenceAsync(halApiModel);
 				if(saveAbsenceId > 0)
 				{
 					TempData["Title"] = "H&A Submitted";
 					if (model.PreviousEndDate != model.EndDate)
 					{
 
-						var emailResult = await api.SendAbsenceEmailAsync(null, 2, 4, employeeEIN, slApiModel.AbsenceRequestId, slApiModel.StartDate, slApiModel.EndDate, model.PreviousEndDate);
+						var emailResult = await api.SendAbsenceEmailAsync(null, (int)Constants.EmailAbsTypeEnums.ModifyAbsence, 4, employeeEIN, halApiModel.AbsenceRequestId, halApiModel.StartDate, halApiModel.EndDate, model.PreviousEndDate);
 						if (emailResult)
 						{
 							TempData["CreateLeaveMsg"] = "H&A Leave Updated Successfully. Email Sent.";
@@ -507,7 +501,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 
 		public async Task<IActionResult> ViewCaseAttachment(int id)
 		{
-			AbsWorkFlowAttachment attachment = await api.GetAbsenceAttchmentAsync(id);
+			AbsWorkFlowAttachment attachment = await api.GetAbsenceAttachmentAsync(id);
 			if (attachment != null && attachment.AbsWorkFlows?.Ein == employeeEIN)
 			{
 				string fileName = attachment.FileName;
@@ -531,29 +525,27 @@ namespace CYRODOR.OHMS.Employee.Controllers
 		private ICollection<ValidateLeaveResponse> CustomDataFormat(List<ValidateLeaveResponse> ValidateResponeFromSP)
 		{
 			ICollection<ValidateLeaveResponse> ValidateResponeToGridView = new List<ValidateLeaveResponse>();
-			foreach (var item1 in ValidateResponeFromSP.GroupBy(a => a.LeaveDescription).Select(a => a.Key))
+			foreach (var leaveDescription in ValidateResponeFromSP.GroupBy(a => a.LeaveDescription).Select(a => a.Key))
 			{
 				ValidateLeaveResponse validateLeaveResponse = new ValidateLeaveResponse();
-				validateLeaveResponse.LeaveDescription = item1;
+				validateLeaveResponse.LeaveDescription = leaveDescription;
 				bool initialLeaveType = true;
 				DateOnly beginDate = default(DateOnly), tempBeginDate = default(DateOnly), tempEndDate = default(DateOnly);
-				string startTime = string.Empty;
-				bool isSickLeave = false, isCombinedLeave = false;
-				foreach (var item2 in ValidateResponeFromSP.Where(a => a.LeaveDescription == item1).OrderBy(a => a.LeaveStartDate))
+				bool isCombinedLeave = false;
+				foreach (var record in ValidateResponeFromSP.Where(a => a.LeaveDescription == leaveDescription).OrderBy(a => a.LeaveStartDate))
 				{
-					isSickLeave = false;
 					isCombinedLeave = false;
 					if (initialLeaveType)
 					{
-						validateLeaveResponse.LeaveDescription = item2.LeaveDescription;
-						validateLeaveResponse.DocumentationDueDate = item2.DocumentationDueDate;
-						validateLeaveResponse.StatusDescription = item2.StatusDescription == "SuccessDocumentation" ? "Success & Documentation Needed":item2.StatusDescription;
+						validateLeaveResponse.LeaveDescription = record.LeaveDescription;
+						validateLeaveResponse.DocumentationDueDate = record.DocumentationDueDate;
+						validateLeaveResponse.StatusDescription = record.StatusDescription == "SuccessDocumentation" ? "Success & Documentation Needed":record.StatusDescription;
 						initialLeaveType = false;
-						beginDate = tempBeginDate = tempEndDate = item2.LeaveStartDate.Value.ToDateOnly();
+						beginDate = tempBeginDate = tempEndDate = record.LeaveStartDate.Value.ToDateOnly();
 					}
 					else
 					{
-						tempEndDate = item2.LeaveStartDate.Value.ToDateOnly();
+						tempEndDate = record.LeaveStartDate.Value.ToDateOnly();
 						if (beginDate == default(DateOnly))
 						{
 							beginDate = tempBeginDate = tempEndDate;
@@ -568,7 +560,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 							beginDate = tempBeginDate = tempEndDate;
 						}
 					}
-					validateLeaveResponse.AbsenceHours += (item2.ApplicationGroupId == 5) ? ((item2.StatusCode == 107) ? 8 : 0) : item2.AbsenceHours;
+					validateLeaveResponse.AbsenceHours += (record.ApplicationGroupId == (int)Constants.ApplicationGroups.DaysOff) ? ((record.StatusCode == (int)Constants.ValidationStatusCode.DaysOff) ? 8 : 0) : record.AbsenceHours;
 						
 				}
 				if (beginDate != default(DateOnly) && tempBeginDate != default(DateOnly))
@@ -586,53 +578,50 @@ namespace CYRODOR.OHMS.Employee.Controllers
 		private ICollection<AbsenceDetail> CustomDataFormatEdit(List<AbsenceDetail> absenceDetails)
 		{
 			ICollection<AbsenceDetail> ValidateResponeToGridView = new List<AbsenceDetail>();
-			foreach (var item1 in absenceDetails.GroupBy(a => a.ApplicationGroupId).Select(a => a.Key))
+			foreach (var applicationGroupId in absenceDetails.GroupBy(a => a.ApplicationGroupId).Select(a => a.Key))
 			{
 				AbsenceDetail absenceDetailOnEdit = new AbsenceDetail();
 				bool initialLeaveType = true;
 				DateOnly beginDate = default(DateOnly), tempBeginDate = default(DateOnly), tempEndDate = default(DateOnly);
-				string startTime = string.Empty;
-				bool isSickLeave = false, isOnlyPartialLeave = false;
+				bool isOnlyPartialLeave = false;
 				decimal hours = 0;
-				string vacationName = string.Empty;
-				switch (item1)
+				string leaveType = string.Empty;
+				switch (applicationGroupId)
 				{
-					case 1:
-						vacationName = "Sick Leave";
+					case (int)Constants.ApplicationGroups.SickLeave:
+						leaveType = "Sick Leave";
 						break;
-					case 2:
-						vacationName = "FMLA";
+					case (int)Constants.ApplicationGroups.FMLA:
+						leaveType = "FMLA";
 						break;
-					case 3:
-						vacationName = "Personal";
+					case (int)Constants.ApplicationGroups.Personal:
+						leaveType = "Personal";
 						break;
 					case 4:
-						vacationName = "H & A";
+						leaveType = "H & A";
 						break;
-					case 5:
-						vacationName = "Days off";
+					case (int)Constants.ApplicationGroups.DaysOff:
+						leaveType = "Days off";
 						break;
 					case 6:
-						vacationName = "FMLA Military Caregiver";
+						leaveType = "FMLA Military Caregiver";
 						break;
 					default:
-						vacationName = "Vacation";
+						leaveType = "Vacation";
 						break;
 				}
 
-				foreach (var item2 in absenceDetails.Where(a => a.ApplicationGroupId == item1).OrderBy(a => a.LeaveStartDate))
+				foreach (var record in absenceDetails.Where(a => a.ApplicationGroupId == applicationGroupId).OrderBy(a => a.LeaveStartDate))
 				{
-					isSickLeave = false;
-					int flag = (item2.LeaveStartTime != null && item2.LeaveEndTime != null) ? 1:0;
-					isOnlyPartialLeave = (flag != 0);
+					isOnlyPartialLeave = record.LeaveStartTime != null && record.LeaveEndTime != null;
 					if (initialLeaveType)
 					{
 						initialLeaveType = false;
-						beginDate = tempBeginDate = tempEndDate = item2.LeaveStartDate.Value.ToDateOnly();
+						beginDate = tempBeginDate = tempEndDate = record.LeaveStartDate.Value.ToDateOnly();
 					}
 					else
 					{
-						tempEndDate = item2.LeaveStartDate.Value.ToDateOnly();
+						tempEndDate = record.LeaveStartDate.Value.ToDateOnly();
 						if (beginDate == default(DateOnly))
 						{
 							beginDate = tempBeginDate = tempEndDate;
@@ -647,11 +636,11 @@ namespace CYRODOR.OHMS.Employee.Controllers
 							beginDate = tempBeginDate = tempEndDate;
 						}
 					}
-					hours += item2.AbsenceHours ?? 0;
+					hours += record.AbsenceHours ?? 0;
 					if (isOnlyPartialLeave)
 					{
-						absenceDetailOnEdit.LeaveStartTime = item2.LeaveStartTime;
-						absenceDetailOnEdit.LeaveEndTime = item2.LeaveEndTime;
+						absenceDetailOnEdit.LeaveStartTime = record.LeaveStartTime;
+						absenceDetailOnEdit.LeaveEndTime = record.LeaveEndTime;
 						ValidateResponeToGridView.Add(absenceDetailOnEdit);
 					}
 				}
@@ -660,11 +649,11 @@ namespace CYRODOR.OHMS.Employee.Controllers
 					absenceDetailOnEdit.LeaveDatesWithFormat = absenceDetailOnEdit.LeaveDatesWithFormat + beginDate.ToString("MM/dd") + " - " + tempBeginDate.ToString("MM/dd");
 					absenceDetailOnEdit.AbsenceHours = hours;
 					hours = 0;
-					absenceDetailOnEdit.LeaveType = vacationName;
+					absenceDetailOnEdit.LeaveType = leaveType;
 				}
 				if (!isOnlyPartialLeave)
 				{
-					absenceDetailOnEdit.LeaveDatesWithFormat = (absenceDetailOnEdit.LeaveDatesWithFormat).TrimEnd(',');
+					absenceDetailOnEdit.LeaveDatesWithFormat = absenceDetailOnEdit.LeaveDatesWithFormat.TrimEnd(',');
 					ValidateResponeToGridView.Add(absenceDetailOnEdit);
 				}
 
@@ -693,7 +682,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
 			bool isOnlyDaysOffLeaveType = false;
 			foreach (AbsenceDetail absenceDetail in request.AbsenceDetails)
 			{
-				if (absenceDetail.ApplicationGroupId != 5)
+				if (absenceDetail.ApplicationGroupId != (int)Constants.ApplicationGroups.DaysOff)
 				{
 					isOnlyDaysOffLeaveType = false;
 					break;
@@ -712,10 +701,10 @@ namespace CYRODOR.OHMS.Employee.Controllers
 		{
 			if (ModelState.IsValid)
 			{
-				ValidationResponse response = await api.OvelapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId, model.AbsenceRequestId);
+				ValidationResponse response = await api.OverlapDateValidationAsync(employeeEIN, model.StartDate, model.EndDate, model.ApplicationGroupId, model.AbsenceRequestId);
 				if (response != null)
 				{
-					if (response.StatusCode != 200)
+					if (response.StatusCode != (int)Constants.ValidationStatusCode.PermissionNotNeeded)
 					{
 						if (response.StatusCode == 100)
 						{
