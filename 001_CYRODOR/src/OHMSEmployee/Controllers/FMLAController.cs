@@ -38,8 +38,8 @@ namespace OHMSEmployee.Controllers
         }
         public ActionResult Index()
         {
-            var Model = new DashboardListViewModel();
-            return View(Model);
+            var model = new DashboardListViewModel();
+            return View(model);
         }
         public ActionResult EmpDashboard(string sort, int? page)
         {
@@ -50,36 +50,36 @@ namespace OHMSEmployee.Controllers
         public async Task<ActionResult> EmployeeLeaveDetails(int id, string applicantName)
         {
 
-            var atlog = await api.GetLeaveDetailsAsync(id);
-            atlog.ApplicantName = applicantName;
-            atlog.DependentName = (Convert.ToString(atlog.Dependent_FirstName) + "," + Convert.ToString(atlog.Dependent_LastName)).ToString().TrimEnd(',');
-            switch (atlog.ReasonId)
+            var leaveRequest = await api.GetLeaveDetailsAsync(id);
+            leaveRequest.ApplicantName = applicantName;
+            leaveRequest.DependentName = (Convert.ToString(leaveRequest.Dependent_FirstName) + "," + Convert.ToString(leaveRequest.Dependent_LastName)).TrimEnd(',');
+            switch (leaveRequest.ReasonId)
             {
-                case 1:
-                    atlog.DisplayReasonImpactName = "Expected Due Date";
+                case (int)ReasonConstant.Birth:
+                    leaveRequest.DisplayReasonImpactName = "Expected Due Date";
                     break;
-                case 2:
-                    atlog.DisplayReasonImpactName = "Child Care Begin Date";
+                case (int)ReasonConstant.ManageChildCare:
+                    leaveRequest.DisplayReasonImpactName = "Child Care Begin Date";
                     break;
-                case 4:
-                    atlog.DisplayReasonImpactName = "Family Member Date of Birth";
+                case (int)ReasonConstant.Family:
+                    leaveRequest.DisplayReasonImpactName = "Family Member Date of Birth";
                     break;
                 default:
                     {
-                        atlog.DisplayReasonImpactName = "Employee Date Of Birth";
-                        atlog.Reason_ImpactDate = atlog.BirthDate;
+                        leaveRequest.DisplayReasonImpactName = "Employee Date Of Birth";
+                        leaveRequest.Reason_ImpactDate = leaveRequest.BirthDate;
                     }
                     break;
             }
-            return PartialView("_EmployeeLeaveDetails", atlog);
+            return PartialView("_EmployeeLeaveDetails", leaveRequest);
         }
         public async Task<ActionResult> Employeeatlog()
         {
             var atlog = await api.GetEmployeeLeaveLogAsync(User.Identity?.Name);
             var model = new Employeeatlog() { Balance = atlog.Balance, Sum = atlog.Sum, atlog = atlog.employeeatlog };
             var date = DateTime.Now;
-            var date1 = date.AddYears(-1);
-            model.date = date1.ToShortDateString() + "-" + date.ToShortDateString();
+            var yearAgo = date.AddYears(-1);
+            model.date = yearAgo.ToShortDateString() + "-" + date.ToShortDateString();
             model.LeaveLimit = 480m;
             return PartialView("_Employeeatlog", model);
         }
@@ -88,8 +88,8 @@ namespace OHMSEmployee.Controllers
             var atlog = await api.GetEmployeeFMCLeaveLogAsync(User.Identity?.Name);
             var model = new Employeeatlog() { Balance = atlog.Balance, Sum = atlog.Sum, atlog = atlog.employeeatlog };
             var date = DateTime.Now;
-            var date1 = date.AddYears(-1);
-            model.date = date1.ToShortDateString() + "-" + date.ToShortDateString();
+            var yearAgo = date.AddYears(-1);
+            model.date = yearAgo.ToShortDateString() + "-" + date.ToShortDateString();
             model.LeaveLimit = 1040m;
             ViewBag.TitlePrefix = "FMC";
             return PartialView("_Employeeatlog", model);
@@ -99,19 +99,19 @@ namespace OHMSEmployee.Controllers
         {
             var atlog = await api.GetEmployeeHoursWorkedAsync(User.Identity?.Name);
             var date = DateTime.Now;
-            var date1 = date.AddYears(-1);
-            var model = new Employeeatlog() { hrslog = atlog.employeehistgrs, date = date1.ToShortDateString() + "-" + date.ToShortDateString(), Sum = atlog.Sum };
+            var yearAgo = date.AddYears(-1);
+            var model = new Employeeatlog() { hrslog = atlog.employeehistgrs, date = yearAgo.ToShortDateString() + "-" + date.ToShortDateString(), Sum = atlog.Sum };
             return PartialView("_EmployeeHoursWorked", model);
         }
         public async Task<ActionResult> EmployeeLeaveCaseHistoryAsync(int id)
         {
-            var atlog = await api.GetLeaveCaseHistoryAsync(id);
+            var caseHistory = await api.GetLeaveCaseHistoryAsync(id);
             var model = new CaseHistoryViewModel() { LeaveId = id };
-            if (atlog == null)
+            if (caseHistory == null)
             {
-                atlog = new List<CaseHistory>();
+                caseHistory = new List<CaseHistory>();
             }
-            model.CaseHistory = (List<CaseHistory>)atlog;
+            model.CaseHistory = (List<CaseHistory>)caseHistory;
             return PartialView("_EmployeeLeaveCaseHistory", model);
         }
         public ActionResult IndexCreate()
@@ -208,13 +208,10 @@ namespace OHMSEmployee.Controllers
                     reasonimpactdate = vm.Reason_ImpactDate;
                     if (vm.Reason_ImpactDate != null)
                     {
-                        if (vm.Reason_ImpactDate != null)
+                        if (DateTime.TryParse(vm.Reason_ImpactDate.Value.ToString(), out DateTime test))
                         {
-                            if (DateTime.TryParse(vm.Reason_ImpactDate.Value.ToString(), out DateTime test))
-                            {
-                                if (test.Date > DateTime.Now.Date)
-                                { ModelState.AddModelError("vm.Reason_ImpactDate", "Dependent DOB cannot be a future date"); }
-                            }
+                            if (test.Date > DateTime.Now.Date)
+                            { ModelState.AddModelError("vm.Reason_ImpactDate", "Dependent DOB cannot be a future date"); }
                         }
                     }
                 }
@@ -251,50 +248,38 @@ namespace OHMSEmployee.Controllers
                 {
                     if (vm.Eligibility_StartDate != null)
                     {
-                        if (vm.Eligibility_StartDate != null)
+                        if (DateTime.TryParse(vm.Eligibility_StartDate.Value.ToString(), out DateTime test))
                         {
-                            if (DateTime.TryParse(vm.Eligibility_StartDate.Value.ToString(), out DateTime test))
+                            if (test.Date < DateTime.Now.Date)
+                            { ModelState.AddModelError("vm.Eligibility_StartDate", "FMLA Start Date cannot be a past date"); }
+                            if (test.Date > DateTime.Now.Date.AddMonths(2))
+                            { ModelState.AddModelError("vm.Eligibility_StartDate", "FMLA Start Date cannot be after 2 months from current date. " +
+                                "Please correct the Requested Start Date."); }
+                        }
+                        if (vm.Eligibility_EndDate != null)
+                        {
+                            if (DateTime.TryParse(vm.Eligibility_EndDate.Value.ToString(), out DateTime test2))
                             {
-                                if (test.Date < DateTime.Now.Date)
-                                { ModelState.AddModelError("vm.Eligibility_StartDate", "FMLA Start Date cannot be a past date"); }
-                                if (test.Date > DateTime.Now.Date.AddMonths(2))
-                                { ModelState.AddModelError("vm.Eligibility_StartDate", "FMLA Start Date cannot be after 2 months from current date. " +
-                                    "Please correct the Requested Start Date."); }
+                                if (test2 < test)
+                                { ModelState.AddModelError("vm.Eligibility_EndDate", "FMLA End Date must be on/after FMLA Start Date"); }
+                                if (test2 > test.AddYears(1))
+                                { ModelState.AddModelError("vm.Eligibility_EndDate", "FMLA duration cannot exceed 12 months. Please adjust the Eligibility Start Date and End Date"); }
                             }
-                            if (vm.Eligibility_EndDate != null)
+                            if (vm.Lr.ReducedWorkEstimateFromDate != null)
                             {
-                                if (vm.Eligibility_EndDate != null)
+                                if (DateTime.TryParse(vm.Lr.ReducedWorkEstimateFromDate.Value.ToString(), out DateTime test3))
                                 {
-                                    if (DateTime.TryParse(vm.Eligibility_EndDate.Value.ToString(), out DateTime test2))
+                                    if (test3.Date < test || test3.Date > test2)
+                                    { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateFromDate", "Please select Reduced Work Schedule Start date within the requested FMLA duration"); }
+                                }
+                                if (vm.Lr.ReducedWorkEstimateToDate != null)
+                                {
+                                    if (DateTime.TryParse(vm.Lr.ReducedWorkEstimateToDate.Value.ToString(), out DateTime test4))
                                     {
-                                        if (test2 < test)
-                                        { ModelState.AddModelError("vm.Eligibility_EndDate", "FMLA End Date must be on/after FMLA Start Date"); }
-                                        if (test2 > test.AddYears(1))
-                                        { ModelState.AddModelError("vm.Eligibility_EndDate", "FMLA duration cannot exceed 12 months. Please adjust the Eligibility Start Date and End Date"); }
-                                    }
-                                    if (vm.Lr.ReducedWorkEstimateFromDate != null)
-                                    {
-                                        if (vm.Lr.ReducedWorkEstimateFromDate != null)
-                                        {
-                                            if (DateTime.TryParse(vm.Lr.ReducedWorkEstimateFromDate.Value.ToString(), out DateTime test3))
-                                            {
-                                                if (test3.Date < test || test3.Date > test2)
-                                                { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateFromDate", "Please select Reduced Work Schedule Start date within the requested FMLA duration"); }
-                                            }
-                                            if (vm.Lr.ReducedWorkEstimateToDate != null)
-                                            {
-                                                if (vm.Lr.ReducedWorkEstimateToDate != null)
-                                                {
-                                                    if (DateTime.TryParse(vm.Lr.ReducedWorkEstimateToDate.Value.ToString(), out DateTime test4))
-                                                    {
-                                                        if (test4.Date < test3.Date)
-                                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Reduced Work Schedule End Date must be on/after Reduced Work Schedule Start Date"); }
-                                                        if (test4.Date < test || test4.Date > test2)
-                                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Please select Reduced Work Schedule End date within the requested FMLA duration"); }
-                                                    }
-                                                }
-                                            }
-                                        }
+                                        if (test4.Date < test3.Date)
+                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Reduced Work Schedule End Date must be on/after Reduced Work Schedule Start Date"); }
+                                        if (test4.Date < test || test4.Date > test2)
+                                        { ModelState.AddModelError("vm.Lr.ReducedWorkEstimateToDate", "Please select Reduced Work Schedule End date within the requested FMLA duration"); }
                                     }
                                 }
                             }
@@ -305,15 +290,12 @@ namespace OHMSEmployee.Controllers
 
                 if (vm.DateSigned != null)
                 {
-                    if (vm.DateSigned != null)
+                    if (DateTime.TryParse(vm.DateSigned.ToString(), out DateTime Signaturedt))
                     {
-                        if (DateTime.TryParse(vm.DateSigned.ToString(), out DateTime Signaturedt))
-                        {
-                            if (Signaturedt.Date != DateTime.Now.Date)
-                            { ModelState.AddModelError("vm.DateSigned", "Date Signed must be Todays Date"); }
-                        }
-                        else { ModelState.AddModelError("vm.DateSigned", "Invalid Signed Date"); }
+                        if (Signaturedt.Date != DateTime.Now.Date)
+                        { ModelState.AddModelError("vm.DateSigned", "Date Signed must be Todays Date"); }
                     }
+                    else { ModelState.AddModelError("vm.DateSigned", "Invalid Signed Date"); }
                 }
                 if (ModelState.IsValid)
                 {
@@ -352,13 +334,13 @@ namespace OHMSEmployee.Controllers
                     fml.EIN = User.Identity?.Name;
                     fml.IPAddress = Request.HttpContext.Connection.RemoteIpAddress.ToString();
 
-                    string isAdmin = Convert.ToString(User.FindFirst("ImpersonateWord").Value).Trim();
+                    string isAdmin = User.FindFirst("ImpersonateWord").Value.Trim();
 
-                    fml.CreatedBy = string.IsNullOrEmpty(isAdmin) ? Convert.ToString(User.FindFirst("FullName").Value).Trim() : Convert.ToString(User.FindFirst("AdminUserName").Value).Trim();
+                    fml.CreatedBy = string.IsNullOrEmpty(isAdmin) ? User.FindFirst("FullName").Value.Trim() : User.FindFirst("AdminUserName").Value.Trim();
                     fml.ModifiedBy = fml.CreatedBy;
-                    var phr = await api.PostLeaveRequestAsync(fml);
+                    var response = await api.PostLeaveRequestAsync(fml);
 
-                    if (phr.IsSuccessStatusCode)
+                    if (response.IsSuccessStatusCode)
                     {
                         TempData["CreateFMLMsg"] = GetDisplayNote(vm);
                         try
@@ -377,7 +359,7 @@ namespace OHMSEmployee.Controllers
                     }
                     else
                     {
-                        if (phr.StatusCode == System.Net.HttpStatusCode.Conflict)
+                        if (response.StatusCode == System.Net.HttpStatusCode.Conflict)
                         {
                             ModelState.AddModelError(string.Empty, "You already have an FMLA case with similar details in the OHMS system, so a duplicate case is not permitted. Please check with HR to have any of the details updated on the existing case.");
                         }
@@ -432,13 +414,13 @@ namespace OHMSEmployee.Controllers
             var responseMessage = api.GetFMLAttachment(id);
             if (responseMessage.IsSuccessStatusCode)
             {
-                string responceData = responseMessage.Content.ReadAsStringAsync().Result;
-                var jason = JsonConvert.DeserializeObject<CaseAttachment>(responceData);
-                if (api.GetLeaveDetailsAsync(jason.LeaveID).Result?.EIN != employeeEIN)
+                string responseData = responseMessage.Content.ReadAsStringAsync().Result;
+                var attachment = JsonConvert.DeserializeObject<CaseAttachment>(responseData);
+                if (api.GetLeaveDetailsAsync(attachment.LeaveID).Result?.EIN != employeeEIN)
                 {
                     return NotFound();
                 }
-                var filename = jason.FileName;
+                var filename = attachment.FileName;
                 string fileType = MimeTypes.GetMimeType(filename);
                 ContentDisposition cd = new ContentDisposition
                 {
@@ -446,7 +428,7 @@ namespace OHMSEmployee.Controllers
                     Inline = false  // false = prompt the user for downloading;  true = browser to try to show the file inline
                 };
                 Response.Headers.Add("Content-Disposition", cd.ToString());
-                return File(jason.FileData, fileType);
+                return File(attachment.FileData, fileType);
             }
             else
             {
@@ -523,8 +505,7 @@ namespace OHMSEmployee.Controllers
                 sort = "";
             }
             pageSize = Configuration["ProviderDefaultPageSize"] == null ? pageSize : Convert.ToInt16(Configuration["ProviderDefaultPageSize"]);
-            var model = await api.GetPagedProvidersAsync(sort, search, pg, pageSize);
-            return model;
+            return await api.GetPagedProvidersAsync(sort, search, pg, pageSize);
         }
 
         [HttpPost]
@@ -537,7 +518,7 @@ namespace OHMSEmployee.Controllers
             {
                 url = Url.Action("ProviderDetails", "FMLA", new { PopUpLst = streamedString });
             }
-            if (streamedString == null && streamedString == null)
+            if (streamedString == null)
             {
                 form.addprovider = "true";
                 if (ModelState.IsValid)
@@ -570,7 +551,7 @@ namespace OHMSEmployee.Controllers
                 var list = await api.GetProviderFromIdAsync(PopUpLst);
                 foreach (var item in list)
                 {
-                    var providers1 = new Provider
+                    var provider = new Provider
                     {
                         ProviderId = item.ProviderId,
                         FirstName = item.FirstName,
@@ -585,7 +566,7 @@ namespace OHMSEmployee.Controllers
                         LicenseNo = item.LicenseNo,
                         PhoneNo = item.PhoneNo
                     };
-                    providerlist.Add(providers1);
+                    providerlist.Add(provider);
                 }
                 model.ProviderLst = Convert.ToInt32(PopUpLst);
                 model.ProviderDetailsLst = providerlist;

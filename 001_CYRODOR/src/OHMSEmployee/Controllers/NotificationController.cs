@@ -14,7 +14,7 @@ using OHMSEmployee.Models;
 using Microsoft.AspNetCore.Authorization;
 namespace OHMSEmployee.Controllers
 {
-    [Microsoft.AspNetCore.Authorization.AuthorizeAttribute]
+    [Authorize]
 
     public class NotificationController : BaseController
     {
@@ -43,14 +43,12 @@ namespace OHMSEmployee.Controllers
 
         public async Task<ActionResult> EmpReceived(string sort, int? page, int? groupId)
         {
-            var model = await EmployeeNotifications(sort, true, page, groupId);
-            return model;
+            return await EmployeeNotifications(sort, true, page, groupId);
         }
 
         public async Task<ActionResult> EmpReplied(string sort, int? page, int? groupId)
         {
-            var model = await EmployeeNotifications(sort, false, page, groupId);
-            return model;
+            return await EmployeeNotifications(sort, false, page, groupId);
         }
         public async Task<ActionResult> EmployeeNotifications(string sort, bool isInbox, int? page, int? groupid)
         {
@@ -66,10 +64,10 @@ namespace OHMSEmployee.Controllers
                 sort = "createddate_desc";
             }
 
-            int skip = page ?? 1;
+            int pageNumber = page ?? 1;
 
 
-            NotificationViewModel model = await api.GetPagedNotificationsAsync(sort, isInbox, pageSize, skip, groupid, User.Identity.Name);
+            NotificationViewModel model = await api.GetPagedNotificationsAsync(sort, isInbox, pageSize, pageNumber, groupid, User.Identity.Name);
             model.Lleavetype = await api.GetLeaveTypesAsync(true);
             model.LeaveTypeId = groupid;
 
@@ -195,15 +193,15 @@ namespace OHMSEmployee.Controllers
         }
 
 
-        private static bool CheckFileExtension(string filecontentType)
+        private static bool CheckFileExtension(string extension)
         {
-            switch (filecontentType.ToLower())
+            switch (extension.ToLower())
             {
                 case ".pdf":
                 case ".docx":
                 case ".doc":
                 case ".jpeg":
-                case @".jpg":
+                case ".jpg":
                     return true;
                 default:
                     return false;
@@ -215,7 +213,7 @@ namespace OHMSEmployee.Controllers
         public async Task<ActionResult> DetailsNoUpdate(Notification notification)
         {
 
-            if (notification == null || notification?.NotificationId == 0)
+            if (notification == null || notification.NotificationId == 0)
             {
                 return new StatusCodeResult((int)HttpStatusCode.BadRequest);
             }
@@ -228,7 +226,7 @@ namespace OHMSEmployee.Controllers
         public async Task<ActionResult> Details(Notification notification)
         {
 
-            if (notification == null || notification?.NotificationId == 0)
+            if (notification == null || notification.NotificationId == 0)
             {
                 return new StatusCodeResult((int)HttpStatusCode.BadRequest);
             }
@@ -253,26 +251,20 @@ namespace OHMSEmployee.Controllers
         {
 
 
-            var model = await Create(false, previousNotification);
-
-            return model;
+            return await Create(false, previousNotification);
 
         }
         public async Task<ActionResult> CreateInbox(Notification previousNotification = null) //When user clicks on reply or forward
         {
 
-            var model = await Create(false, previousNotification);
-
-            return model;
+            return await Create(false, previousNotification);
 
         }
 
         public async Task<ActionResult> CreateSent(Notification previousNotification = null) //When user clicks on reply or forward
         {
 
-            var model = await Create(true, previousNotification);
-
-            return model;
+            return await Create(true, previousNotification);
 
         }
 

@@ -17,7 +17,6 @@ namespace CYRODOR.OHMS.Employee.Controllers
     {
         #region Properties & Fields 
 
-        private readonly IConfiguration _config;
         protected string employeeEIN
         {
             get { return User.Identity?.Name; }
@@ -62,8 +61,8 @@ namespace CYRODOR.OHMS.Employee.Controllers
                         string fileExtension = System.IO.Path.GetExtension(file.FileName);
                         // The extension is taken from the client-supplied name, so a file with no
                         // extension yields an empty string and is rejected.
-                        var isValidate = checkFileExtension(fileExtension);
-                        if (!isValidate)
+                        var isValid = checkFileExtension(fileExtension);
+                        if (!isValid)
                         {
                             ModelState.AddModelError("FileName", "Only the below file types are allowed. .pdf, .doc, .docx, .jpg, .jpeg");
                         }
@@ -121,13 +120,13 @@ namespace CYRODOR.OHMS.Employee.Controllers
         /// <summary>
         /// Validates the attachment
         /// </summary>
-        /// <param name="filecontentType"></param>
+        /// <param name="extension"></param>
         /// <returns></returns>
-        private bool checkFileExtension(string filecontentType)
+        private bool checkFileExtension(string extension)
         {
             bool isValid = false;
             // Lower-casing makes ".PDF" and ".pdf" equal. Only these five extensions pass.
-            string fileExtension = filecontentType.ToLower();
+            string fileExtension = extension.ToLower();
             if (fileExtension == ".pdf" || fileExtension == ".docx" || fileExtension == ".doc" || fileExtension == ".jpeg" || fileExtension == ".jpg")
             {
                 isValid = true;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using System.Web.UI;
 using Microsoft.AspNetCore.Authorization;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -46,8 +45,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
             DashboardViewModel model = new DashboardViewModel();
 
             //Get employee leave balance in hrs
-            EmpLeaveBalanceDashboard EmployeeDashboardsblHrs = await api.GetEmpDashboardBalanceHrsAsync(User.Identity?.Name);
-            model.EmployeeDashboardsblHrs = EmployeeDashboardsblHrs;
+            model.EmployeeDashboardsblHrs = await api.GetEmpDashboardBalanceHrsAsync(User.Identity?.Name);
 
             return View(model);
 
@@ -62,8 +60,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
             if (headShotBytes == null)
             {
                 // Falls back to a bundled placeholder (a PNG) when the database has no photo.
-                var webRoot = Path.Combine(host.ContentRootPath, "wwwroot/Images/Unavailable.png");
-                var path = Path.Combine(webRoot);
+                var path = Path.Combine(host.ContentRootPath, "wwwroot/Images/Unavailable.png");
                 var stream = System.IO.File.OpenRead(path);
                 return File(stream, "image/png");
             }
@@ -112,17 +109,13 @@ namespace CYRODOR.OHMS.Employee.Controllers
             ViewData["CalendarContent"] = string.Empty;
 
             //Get employee leave balance in hrs
-            EmpLeaveBalanceDashboard EmployeeDashboardsblHrs = new EmpLeaveBalanceDashboard();
             // Balances are loaded before the ModelState check so the view has them on both the
             // valid and invalid paths.
-            EmpLeaveBalanceDashboard EmployeeDashboardsblHrsBal = await api.GetEmpDashboardBalanceHrsAsync(User.Identity?.Name);
-            EmployeeDashboardsblHrs = EmployeeDashboardsblHrsBal;
-            fmlc.EmployeeDashboardsblHrs = EmployeeDashboardsblHrs;
+            fmlc.EmployeeDashboardsblHrs = await api.GetEmpDashboardBalanceHrsAsync(User.Identity?.Name);
 
             if (ModelState.IsValid)
             {
-                List<FMLTS_atlog> fmlcs = new List<FMLTS_atlog>();
-                fmlcs = await api.GetLeaveDataAsync(User.Identity?.Name, fmlc.StartDate, fmlc.EndDate);
+                List<FMLTS_atlog> fmlcs = await api.GetLeaveDataAsync(User.Identity?.Name, fmlc.StartDate, fmlc.EndDate);
 
                 if (fmlcs == null || fmlcs.Count == 0)
                 {
@@ -136,13 +129,11 @@ namespace CYRODOR.OHMS.Employee.Controllers
                 StringBuilder sb = new StringBuilder();
                 using (StringWriter sw = new StringWriter())
                 {
-                    HtmlTextWriter stw = new HtmlTextWriter(sw);
-
                     // Both dates are non-null here only because ModelState was valid. The calendar
                     // expands them to whole months.
                     System.DateTime StartDate = fmlc.StartDate.Value, EndDate = fmlc.EndDate.Value;
 
-                    int totalmonths = 0, count = 0, rec = 0, sun = 0, day = 0;
+                    int weekRows = 0, count = 0, blankCells = 0, day = 0;
                     string month = string.Empty;
 
                     // From the first day of the start month to the last day of the end month. For
@@ -159,8 +150,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
                         {
                             // Counts week rows in the current month, starting at 1 and rising on
                             // each Saturday.
-                            totalmonths = 1;
-                            rec = rec + 1;
+                            weekRows = 1;
                             month = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(CalStartDate.Month);
                             sb.Append(@"<td style='width:1%;'>.</td><table border=1 style='border-style: solid'>");
                             sb.Append(@"<tr><td colspan=7 align='center'>" + month + " " + CalStartDate.Year + " </td></tr>");
@@ -253,7 +243,7 @@ namespace CYRODOR.OHMS.Employee.Controllers
                         if (day == 7)
                         {
                             sb.Append(@"</tr><tr>");
-                            totalmonths = totalmonths + 1;
+                            weekRows = weekRows + 1;
                             count = 0;
                         }
 
@@ -261,14 +251,14 @@ namespace CYRODOR.OHMS.Employee.Controllers
                         {
                             // Pads the last row to seven cells. For example, if count is 3 at
                             // month end, four blanks are added.
-                            sun = 7 - count;
-                            for (int i = 1; i <= sun; i++)
+                            blankCells = 7 - count;
+                            for (int i = 1; i <= blankCells; i++)
                             {
                                 sb.Append(@"<td>&nbsp;</td>");
                             }
                             sb.Append(@"</tr>");
                             // A month that reaches 5 on the row counter gets an extra empty row.
-                            if (totalmonths == 5)
+                            if (weekRows == 5)
                             {
                                 sb.Append(@"<tr>");
                                 for (int i = 1; i <= 7; i++)
@@ -298,8 +288,8 @@ namespace CYRODOR.OHMS.Employee.Controllers
                     sb.Append(@"<tr><td width='5%'  bgcolor='purple'></td><td>&nbsp;VAC/VP1/VP3/VL1/VL3 - Vacation</td></tr>");
                     sb.Append(@"<tr><td width='5%'  bgcolor='red'></td><td >&nbsp;WCA/WCD/WCH/WCI - Workers' Comp.</td></tr>");
                     sb.Append(@"</table>");
-                    ViewData["CalendarContent"] = sb.ToString(); ;
-                    fmlc.CalenderText = sb.ToString(); ;
+                    ViewData["CalendarContent"] = sb.ToString();
+                    fmlc.CalenderText = sb.ToString();
 
 
                 }
