@@ -20,19 +20,19 @@ namespace OHMSEmployee.Helpers
             // reading paging fields.
             if (responseHeaders.Contains("X-Pagination"))
             {
-                var pi = responseHeaders.First(ph => ph.Key == "X-Pagination").Value;
+                var headerValues = responseHeaders.First(ph => ph.Key == "X-Pagination").Value;
                 // Only the first header value is parsed, as JSON.
-                var smeg = JsonConvert.DeserializeObject<PagingInfo>(pi.First());
-                if (smeg != null && smeg.TotalPages == 0)
+                var pagingInfo = JsonConvert.DeserializeObject<PagingInfo>(headerValues.First());
+                if (pagingInfo != null && pagingInfo.TotalPages == 0)
                 {
                     // An empty result set reports 0 pages; it is raised to 1 so pagers always show
                     // at least one page.
-                    smeg.TotalPages = 1;
+                    pagingInfo.TotalPages = 1;
                 }
 
 
 
-                return smeg;
+                return pagingInfo;
             }
 
 

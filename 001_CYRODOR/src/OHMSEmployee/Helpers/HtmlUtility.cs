@@ -12,17 +12,17 @@ namespace OHMSEmployee.Helpers
         /// </summary>
         public static string IsActive(
             this IHtmlHelper html,
-            string control,
+            string controller,
             string action)
         {
             var routeData = html.ViewContext.RouteData;
 
             var routeAction = (string)routeData.Values["action"];
-            var routeControll = (string)routeData.Values["controller"];
+            var routeController = (string)routeData.Values["controller"];
 
             // Assumes the route has both controller and action values; a missing one makes ToLower
             // throw.
-            var isActive = control.ToLower() == routeControll.ToLower() &&
+            var isActive = controller.ToLower() == routeController.ToLower() &&
                            action.ToLower() == routeAction.ToLower();
 
             return isActive ? "active" : "";

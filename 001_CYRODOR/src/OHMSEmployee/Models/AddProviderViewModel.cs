@@ -20,17 +20,17 @@ namespace OHMSEmployee.Models
             parameterlist.Add(new SelectListItem { Text = "- Select -", Value = "", Selected = true });
 
           
-            var emp1 = "First Name";
-            var emp2 = "Last Name";
-            var emp3 = "Facility Name";
-            var emp4 = "State";
+            var firstName = "First Name";
+            var lastName = "Last Name";
+            var facilityName = "Facility Name";
+            var state = "State";
 
             // Each option's text and value are the same string, so the posted value is the label
             // itself.
-            parameterlist.Add(new SelectListItem { Text = emp1, Value = emp1 });
-            parameterlist.Add(new SelectListItem { Text = emp2, Value = emp2 });
-            parameterlist.Add(new SelectListItem { Text = emp3, Value = emp3 });
-            parameterlist.Add(new SelectListItem { Text = emp4, Value = emp4 });
+            parameterlist.Add(new SelectListItem { Text = firstName, Value = firstName });
+            parameterlist.Add(new SelectListItem { Text = lastName, Value = lastName });
+            parameterlist.Add(new SelectListItem { Text = facilityName, Value = facilityName });
+            parameterlist.Add(new SelectListItem { Text = state, Value = state });
 
             ParameterList = parameterlist.ToList();
 

@@ -107,15 +107,15 @@ namespace OHMSEmployee.Models
             };
 
           
-            var emp1 = "First Name";
-            var emp2 = "Last Name";
-            var emp3 = "PRN";
-            var emp4 = "Case ID";
+            var firstName = "First Name";
+            var lastName = "Last Name";
+            var prn = "PRN";
+            var caseId = "Case ID";
 
-            parameterlist.Add(new SelectListItem { Text = emp1, Value = emp1 });
-            parameterlist.Add(new SelectListItem { Text = emp2, Value = emp2 });
-            parameterlist.Add(new SelectListItem { Text = emp3, Value = emp3 });
-            parameterlist.Add(new SelectListItem { Text = emp4, Value = emp4 });
+            parameterlist.Add(new SelectListItem { Text = firstName, Value = firstName });
+            parameterlist.Add(new SelectListItem { Text = lastName, Value = lastName });
+            parameterlist.Add(new SelectListItem { Text = prn, Value = prn });
+            parameterlist.Add(new SelectListItem { Text = caseId, Value = caseId });
 
             // A copy is stored, so later changes to the local list do not reach the property.
             ParameterList = parameterlist.ToList();

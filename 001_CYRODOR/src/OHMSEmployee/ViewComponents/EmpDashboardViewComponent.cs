@@ -37,14 +37,12 @@ namespace OHMSEmployee.ViewComponents
             sort = String.IsNullOrEmpty(sort) ? "leaveid_desc" : sort;
             ViewBag.CurrentSort = sort;
 
-            var client = Client;
-
             DashboardListViewModel model = new DashboardListViewModel();
 
             // Call *asynchronously* and await the response.
 
 
-                var res =  await client.GetAsync("EmployeeLeaveRequest?page=" + CurrentPage + "&sort=" + Uri.EscapeDataString(sort) + "&ein=" + User.Identity?.Name);
+                var res =  await Client.GetAsync("EmployeeLeaveRequest?page=" + CurrentPage + "&sort=" + Uri.EscapeDataString(sort) + "&ein=" + User.Identity?.Name);
 
 
 
@@ -54,12 +52,11 @@ namespace OHMSEmployee.ViewComponents
                 {
                     var json = await res.Content.ReadAsStringAsync();
 
-                    var result = json;
                     // Paging numbers come from the X-Pagination response header, not the JSON
                     // body; the body holds only the current page's rows.
                     var paginglist = HeaderParser.FindAndParsePagingInfo(res.Headers);
 
-                    var LRDashboard = JsonConvert.DeserializeObject<IEnumerable<LRDashboardDetails>>(result);
+                    var LRDashboard = JsonConvert.DeserializeObject<IEnumerable<LRDashboardDetails>>(json);
 
                     // StaticPagedList wraps the already-paged rows with the server's totals, e.g.
                     // page 2 of size 10 with 35 total gives 4 pages.
@@ -73,8 +70,8 @@ namespace OHMSEmployee.ViewComponents
                 else
                 {
 
-                    var smeg = new List<LRDashboardDetails>();
-                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(smeg, 1, 10, 0);
+                    var noRows = new List<LRDashboardDetails>();
+                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(noRows, 1, 10, 0);
 
                     model.LeaveRequestList = _LRDashboard;
                     model.PagingInfo = new PagingInfo(0, 1, 1, 10, "", "") { TotalPages = 1, CurrentPage = 1 };

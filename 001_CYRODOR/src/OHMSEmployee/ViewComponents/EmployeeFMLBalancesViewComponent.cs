@@ -38,13 +38,13 @@ namespace OHMSEmployee.ViewComponents
 
             if (res != null)
             {
-                double balancedhrs;
+                double hoursWorked;
 
                 // Only a numeric hours value is replaced; a non-numeric string is shown unchanged.
-                if (double.TryParse(res.Hrs_Wrkd, out balancedhrs))
+                if (double.TryParse(res.Hrs_Wrkd, out hoursWorked))
                 {
                     // 1250 is inclusive: exactly 1250 hours shows ">=1250", 1249.5 shows "<1250".
-                    if (balancedhrs >= 1250)
+                    if (hoursWorked >= 1250)
                     {
                         res.Hrs_Wrkd = ">=1250";
                     }

@@ -44,7 +44,7 @@ namespace OHMS.Employee.ViewComponents
 
                 foreach (var item in allProviders)
                 {
-                    Provider getProvider = new Provider
+                    Provider provider = new Provider
                     {
                         ProviderId = item.ProviderId,
                         FirstName = item.FirstName,
@@ -59,7 +59,7 @@ namespace OHMS.Employee.ViewComponents
                         LicenseNo = item.LicenseNo,
                         PhoneNo = item.PhoneNo
                     };
-                    providerlist.Add(getProvider);
+                    providerlist.Add(provider);
                 }
 
                 model.ProviderLst = PopUpLst;

@@ -23,8 +23,8 @@ namespace CYRODOR.OHMS.Employee.Mapping
             .ForMember(d => d.AssignDate, p => p.MapFrom(s => s.AssignDate))
                 .ReverseMap()
                 .ForMember(d => d.Reason_ImpactDate, p => p.MapFrom(s => ((s.Reason_ImpactDate == DateTime.MinValue )? (DateTime?)null: s.Reason_ImpactDate)))
-                .ForMember(d => d.AssignedBy, p => p.MapFrom(s => ((s.AssignBy=="0")? (string)null: s.AssignBy)))
-                .ForMember(d => d.AssignedTo, p => p.MapFrom(s => ((s.AssignedTo == "0") ? (string)null : s.AssignedTo)))
+                .ForMember(d => d.AssignedBy, p => p.MapFrom(s => ((s.AssignBy=="0")? null: s.AssignBy)))
+                .ForMember(d => d.AssignedTo, p => p.MapFrom(s => ((s.AssignedTo == "0") ? null : s.AssignedTo)))
                 .ForMember(d => d.AssignDate, p => p.MapFrom(s => ((s.AssignDate == DateTime.MinValue) ? (DateTime?)null : s.AssignDate)))
                 ;
 

@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using CYRODOR.OHMS.Domain.Common;
+using CYRODOR.OHMS.Domain.Enum;
 
 namespace CYRODOR.OHMS.Employee.Models
 {
@@ -74,10 +75,10 @@ namespace CYRODOR.OHMS.Employee.Models
                 this.dtoApiModel.Ein = ein;
                 return;
             }
-            // New requests start with source 1 and status 1, and created and modified stamps share
-            // the same moment.
-            this.dtoApiModel.LeaveSourceId = 1;
-            this.dtoApiModel.AbsenceCaseStatusId = 1;
+            // New requests start as submitted by the employee, and created and modified stamps
+            // share the same moment.
+            this.dtoApiModel.LeaveSourceId = (int)LeaveSourceEnum.Employee;
+            this.dtoApiModel.AbsenceCaseStatusId = (int)AbsenceCaseStatusEnum.EmployeeSubmitted;
             this.dtoApiModel.Ein = ein;
             this.dtoApiModel.CreatedBy = username;
             this.dtoApiModel.CreatedDate = DateTime.Now;

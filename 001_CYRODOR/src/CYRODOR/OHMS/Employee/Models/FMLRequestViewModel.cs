@@ -14,7 +14,7 @@ namespace CYRODOR.OHMS.Employee.Models
     {
         public FMLRequestViewModel()
         {
-            this.ApplicationGroupId = 2;
+            this.ApplicationGroupId = (int)Constants.ApplicationGroups.FMLA;
         }
         /// <summary>
         /// Nullable so that Required rejects a form posted with no case chosen, rather than the

@@ -104,8 +104,8 @@ namespace CYRODOR.OHMS.Employee.Models
                 return SupervisorList == null ? null :
                     DefaultSupervisorItems?.Concat(SupervisorList.Select(f => new SelectListItem
                     {
-                        Value = f.ToString(),
-                        Text = f.ToString()
+                        Value = f,
+                        Text = f
                     }));
             }
         }

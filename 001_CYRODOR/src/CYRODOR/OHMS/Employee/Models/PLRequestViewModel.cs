@@ -11,7 +11,7 @@ namespace CYRODOR.OHMS.Employee.Models
     {
         public PLRequestViewModel()
         {
-            this.ApplicationGroupId = 3;
+            this.ApplicationGroupId = (int)Constants.ApplicationGroups.Personal;
         }
         
     }

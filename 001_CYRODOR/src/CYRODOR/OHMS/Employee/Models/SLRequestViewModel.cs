@@ -18,7 +18,7 @@ namespace CYRODOR.OHMS.Employee.Models
         public bool IsSubmitButtonEnabled { get; set; } = true;
         public SLRequestViewModel()
         {
-            this.ApplicationGroupId = 1;
+            this.ApplicationGroupId = (int)Constants.ApplicationGroups.SickLeave;
         }
         public string EmployeeNotes { get; set; }
         public string AdminNotes { get; set; }
