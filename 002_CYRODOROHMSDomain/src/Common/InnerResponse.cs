@@ -53,7 +53,7 @@ namespace CYRODOR.OHMS.Domain.Common
         {
             // Failure keeps only the exception message and reports NotFound rather than Error, so
             // callers cannot tell a fault from a missing record by Status.
-            Message = ex.Message.ToString();
+            Message = ex.Message;
             Status = RepositoryActionStatus.NotFound;
         }
 
@@ -108,7 +108,7 @@ namespace CYRODOR.OHMS.Domain.Common
         public Response(Exception ex)
         {
             // Exceptions map to NotFound here too, not Error.
-            Message = ex.Message.ToString();
+            Message = ex.Message;
             Status = RepositoryActionStatus.NotFound;
         }
 
@@ -149,7 +149,7 @@ namespace CYRODOR.OHMS.Domain.Common
 
         public string ExceptionMessage { get; private set; }
         /// <summary>
-        /// Never assigned by any constructor shown, so it is always 0.
+        /// Never assigned, so it is always 0.
         /// </summary>
         public int TotalRecordCount { get; private set; }
 

@@ -1,4 +1,4 @@
- namespace CYRODOR.OHMS.Domain.Extend
+namespace CYRODOR.OHMS.Domain.Extend
 {
     /// <summary>
     /// Carries one audit entry and, through absenceAuditRequests, the list of earlier entries for

@@ -2,8 +2,6 @@ using CYRODOR.OHMS.Domain.Entities;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
-using System;
 
 namespace CYRODOR.OHMS.Domain.Entities.SickLeave
 {
