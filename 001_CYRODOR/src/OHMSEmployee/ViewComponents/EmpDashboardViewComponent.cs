@@ -54,26 +54,26 @@ namespace OHMSEmployee.ViewComponents
 
                     // Paging numbers come from the X-Pagination response header, not the JSON
                     // body; the body holds only the current page's rows.
-                    var paginglist = HeaderParser.FindAndParsePagingInfo(res.Headers);
+                    var pagingInfo = HeaderParser.FindAndParsePagingInfo(res.Headers);
 
-                    var LRDashboard = JsonConvert.DeserializeObject<IEnumerable<LRDashboardDetails>>(json);
+                    var rows = JsonConvert.DeserializeObject<IEnumerable<LRDashboardDetails>>(json);
 
                     // StaticPagedList wraps the already-paged rows with the server's totals, e.g.
                     // page 2 of size 10 with 35 total gives 4 pages.
-                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(LRDashboard, paginglist.CurrentPage, paginglist.PageSize, paginglist.TotalCount);
+                    var pagedList = new StaticPagedList<LRDashboardDetails>(rows, pagingInfo.CurrentPage, pagingInfo.PageSize, pagingInfo.TotalCount);
 
-                    model.PagingInfo = paginglist;
+                    model.PagingInfo = pagingInfo;
 
-                    model.LeaveRequestList = _LRDashboard;
+                    model.LeaveRequestList = pagedList;
 
                 }
                 else
                 {
 
                     var noRows = new List<LRDashboardDetails>();
-                    var _LRDashboard = new StaticPagedList<LRDashboardDetails>(noRows, 1, 10, 0);
+                    var pagedList = new StaticPagedList<LRDashboardDetails>(noRows, 1, 10, 0);
 
-                    model.LeaveRequestList = _LRDashboard;
+                    model.LeaveRequestList = pagedList;
                     model.PagingInfo = new PagingInfo(0, 1, 1, 10, "", "") { TotalPages = 1, CurrentPage = 1 };
 
 
