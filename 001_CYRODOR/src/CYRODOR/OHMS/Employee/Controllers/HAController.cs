@@ -12,7 +12,6 @@ using CYRODOR.OHMS.Employee.Models;
 using Newtonsoft.Json.Linq;
 using OHMS.Employee.Controllers;
 using OHMS.Employee.Interface;
-using System.Net.Http;
 using System.Net.Mime;
 
 namespace CYRODOR.OHMS.Employee.Controllers
